@@ -18,7 +18,6 @@ using Android.Net;
 using AndroidHUD;
 using Newtonsoft.Json;
 using QuateNo.PRINELIA_App_Service;
-using Android.Util;
 
 namespace QuateNo
 {

@@ -5,7 +5,6 @@ using Android.Locations;
 using Android.OS;
 using Android.Runtime;
 using Android.Telephony;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using System;
@@ -211,7 +210,7 @@ namespace QuateNo
                 {
                     bool isDataDownloaded = true;
                     int retVal = -1;
-                    KAL_App_Service.Service WebService = new KAL_App_Service.Service();
+                    PRINELIA_App_Service.Service WebService = new PRINELIA_App_Service.Service();
                     String jSonVehicleTestMaster = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Attendence);
                     WebService.SaveEmployeeAttendance(jSonVehicleTestMaster, out retVal, out isDataDownloaded);
                     // The service is expected to overwrite retVal. If it stays at the initial -1,

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Provider;
-using Android.Util;
 using Android.Widget;
 using System;
 using Java.IO;
@@ -12,10 +11,8 @@ using Android.Database;
 using Android.Telephony;
 using Newtonsoft.Json.Linq;
 using Android.Locations;
-using Android.Webkit;
 using Android.Graphics.Drawables;
 using Android.Net;
-using Java.Net;
 using System.IO;
 using Android.Runtime;
 using Java.Lang;
@@ -98,7 +95,7 @@ namespace QuateNo
             }
 
             filename = DateTime.Now.Ticks.ToString("x") + ".jpg";
-            string remoteUri = "ftp://203.0.113.10/" + filename;
+            string remoteUri = "ftp://" + (System.Environment.GetEnvironmentVariable("QUATENO_FTP_HOST") ?? "203.0.113.10") + "/" + filename;
 
             FtpWebRequest r = (FtpWebRequest)WebRequest.Create(remoteUri);
             r.Credentials = new NetworkCredential("Administrator", "FTP_PASSWORD");

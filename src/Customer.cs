@@ -15,15 +15,13 @@ using Java.IO;
 using Android.Graphics.Drawables;
 using Newtonsoft.Json;
 using Android.Media;
-using Android.Util;
 using Android.Provider;
 using System.Threading;
 using Android.Views;
-using Android.Views.InputMethods;
 using Android.Telephony;
 using Java.Util;
 using AndroidHUD;
-using QuateNo.KAL_App_Service;
+using QuateNo.PRINELIA_App_Service;
 using System.IO;
 using QuateNo.Resources;
 using System.Net.NetworkInformation;
@@ -991,7 +989,7 @@ namespace QuateNo
                     // means the record was stored. 0 or other negatives fall through to the
                     // generic error.
                     Int32 result = -1;
-                    QuateNo.KAL_App_Service.Service objService = new QuateNo.KAL_App_Service.Service();
+                    QuateNo.PRINELIA_App_Service.Service objService = new QuateNo.PRINELIA_App_Service.Service();
                     var Data = Newtonsoft.Json.JsonConvert.SerializeObject(obj_AgroCustomerDTO);
                     // Is_DataSaveModeOnServer is returned by the service but is not read after
                     // this call.

@@ -294,10 +294,10 @@ namespace QuateNo
                             // call's status.
                             for (int i = 0; i < lst_CreateFormerDTO.Count; i++)
                             {
-                                // The result of this call is held in objUploadedFormer; the
-                                // request below serializes lst_CreateFormerDTO.
+                                // The record with its photo uploaded (objUploadedFormer) is
+                                // the one the request below serializes.
                                 CreateFormerDTO objUploadedFormer = BitmapHelpers.Assing_File_Bytes_Upload_To_FTP(lst_CreateFormerDTO[i], true);
-                                strObject = JsonConvert.SerializeObject(lst_CreateFormerDTO);
+                                strObject = JsonConvert.SerializeObject(objUploadedFormer);
                                 objLogin.SaveFormerDetail(strObject, out StatuCode, out status);
                                 if (StatuCode == -1)
                                 {

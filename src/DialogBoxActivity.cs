@@ -4,7 +4,6 @@ using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
 using Android.OS;
-using Android.Text.Method;
 using Android.Views;
 using Android.Widget;
 using System.Timers;

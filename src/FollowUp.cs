@@ -10,9 +10,6 @@ using Android.OS;
 using Android.Runtime;
  
 using Android.Text;
-using Android.Util;
-using Android.Webkit;
-using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using Android.Provider;

@@ -13,20 +13,16 @@ using System.Data;
 using Java.Lang;
 using System.IO;
 using System.Threading.Tasks;
-using QuateNo.Library;
 using QuateNo.Resources;
 using Android.Graphics;
-using Android.Util;
 using Net = Android.Net;
 using Android.Locations;
 using Android.Net;
 using AndroidHUD;
 using QuateNo.PRINELIA_App_Service;
-using Android.Accounts;
 using Android.Telephony;
 using Android.Media;
 using Android.Provider;
-using Android.Nfc;
 
 namespace QuateNo
 {

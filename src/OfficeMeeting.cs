@@ -4,16 +4,12 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Android.Graphics;
 using System.Threading;
 using AndroidHUD;
 using QuateNo.Resources;
-using Android.Hardware;
-using Java.Security;
-using Javax.Security.Auth;
 using Android.Net;
 using Newtonsoft.Json;
 using Android.Database.Sqlite;
@@ -141,7 +137,7 @@ namespace QuateNo
         void Btn_View_Click(object sender, EventArgs e)
         {
             // Plays the click sound before opening the report of past office work.
-            _player = MediaPlayer.Create(this, Resource.Drawable.ButtonClick);
+            _player = MediaPlayer.Create(this, Resource.Raw.Click);
             _player.Start();
 
             Intent i = new Intent(this, typeof(QuateNo.UReports.ReportOfficeWork));
@@ -257,7 +253,7 @@ namespace QuateNo
                     Boolean n_Value = true;
                     int ret_val = -1;
                     string Json_submgafromListfin_Summary1 = JsonConvert.SerializeObject(obj_OfficeWorkDTO);
-                    KAL_App_Service.Service objService = new KAL_App_Service.Service();
+                    PRINELIA_App_Service.Service objService = new PRINELIA_App_Service.Service();
                     objService.SaveOfficeWork(Json_submgafromListfin_Summary1, out ret_val, out n_Value);
                     // The service reports through its out value: -1 means no answer, a positive
                     // value means saved, and zero or any other negative value is shown as an

@@ -1,0 +1,40 @@
+// Stand-in for Android's Android.Content.Intent (Mono.Android): names an activity class or an action, with flags, data and extras.
+using System;
+using System.Collections.Generic;
+using Android.OS;
+
+namespace Android.Content
+{
+    public class Intent : Java.Lang.Object
+    {
+        public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
+
+        readonly Dictionary<string, object> extras = new Dictionary<string, object>();
+
+        public Intent(string action) { Action = action; }
+
+        public Intent(Context packageContext, Type type) { Component = type; }
+
+        public string Action { get; }
+
+        public ActivityFlags Flags { get; private set; }
+
+        public Android.Net.Uri Data { get; private set; }
+
+        internal Type Component { get; }
+
+        public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
+
+        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
+
+        public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
+
+        public Intent PutExtra(string name, IParcelable value) { extras[name] = value; return this; }
+
+        public string GetStringExtra(string name) => extras.TryGetValue(name, out var v) ? v as string : null;
+
+        public IParcelable GetParcelableExtra(string name) => extras.TryGetValue(name, out var v) ? v as IParcelable : null;
+
+        public override string ToString() => "Intent { " + (Component?.Name ?? Action) + " }";
+    }
+}

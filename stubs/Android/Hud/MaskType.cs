@@ -1,0 +1,10 @@
+// Stand-in for the AndHUD NuGet package's AndroidHUD.MaskType: what the overlay does to the screen behind it.
+namespace AndroidHUD
+{
+    public enum MaskType
+    {
+        None = 1,
+        Clear,
+        Black
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in for Android.Locations.Location (Mono.Android): one position fix.
+namespace Android.Locations
+{
+    public class Location : Java.Lang.Object
+    {
+        public Location(string provider) { Provider = provider; }
+
+        public string Provider { get; }
+
+        public double Latitude { get; set; }
+
+        public double Longitude { get; set; }
+    }
+}

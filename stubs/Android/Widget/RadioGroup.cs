@@ -1,0 +1,10 @@
+// Stand-in for Android's Android.Widget.RadioGroup (Mono.Android): at most one of its radio buttons is checked.
+using Android.Content;
+
+namespace Android.Widget
+{
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context) { }
+    }
+}
