@@ -232,7 +232,7 @@ namespace QuateNo
                             }
                             else if (StatuCode > 0)
                             {
-                                for (int i = 0; i < obj_ATPDTO.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_ATPDTO.Count))
                                 {
                                     // A fresh DbHelper is opened for each row update rather than
                                     // reusing dbVals.
@@ -292,7 +292,7 @@ namespace QuateNo
                             // Farmers are sent inside a per-record loop, one service call per
                             // iteration, and each record's local sync flag is updated from that
                             // call's status.
-                            for (int i = 0; i < lst_CreateFormerDTO.Count; i++)
+                            foreach (int i in System.Linq.Enumerable.Range(0, lst_CreateFormerDTO.Count))
                             {
                                 // The record with its photo uploaded (objUploadedFormer) is
                                 // the one the request below serializes.
@@ -368,7 +368,7 @@ namespace QuateNo
                             }
                             else if (StatuCode > 0)
                             {
-                                for (int i = 0; i < obj_AgroCustomerDTO.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_AgroCustomerDTO.Count))
                                 {
                                     if (new DbHelper(this).Update_Data_Sync_Status_Agro_Customer(obj_AgroCustomerDTO[i].Tbl_Agro_Customer_Id))
                                     {
@@ -438,7 +438,7 @@ namespace QuateNo
                             }
                             else if (StatuCode > 0)
                             {
-                                for (int i = 0; i < obj_MeetingsDTO.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_MeetingsDTO.Count))
                                 {
                                     if (new DbHelper(this).Update_Data_Sync_Status_Meeting(obj_MeetingsDTO[i].Tbl_Meetings_Id))
                                     {
@@ -506,7 +506,7 @@ namespace QuateNo
                             }
                             else if (StatuCode > 0)
                             {
-                                for (int i = 0; i < obj_OfficeWorkDTO.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_OfficeWorkDTO.Count))
                                 {
                                     if (new DbHelper(this).Update_M_Office_Work(obj_OfficeWorkDTO[i].M_Office_Work_Id))
                                     {
@@ -574,7 +574,7 @@ namespace QuateNo
                             }
                             else if (StatuCode > 0)
                             {
-                                for (int i = 0; i < obj_EmployeeAttendanceDTO.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_EmployeeAttendanceDTO.Count))
                                 {
                                     if (new DbHelper(this).Update_Data_Sync_Status_EMployee_Attandance(obj_EmployeeAttendanceDTO[i].Tbl_EMployee_Attandance_ID))
                                     {
@@ -642,7 +642,7 @@ namespace QuateNo
                             }
                             else if (StatuCode > 0)
                             {
-                                for (int i = 0; i < obj_FollowUpDTO.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_FollowUpDTO.Count))
                                 {
                                     if (new DbHelper(this).Update_Data_Sync_Status_Tbl_Farmer_Demo_Follow_Up(obj_FollowUpDTO[i].Tbl_Farmer_Demo_Follow_Up_Id))
                                     {
@@ -706,7 +706,7 @@ namespace QuateNo
                             // on non-numeric text, which lands in the catch below.
                             if (Convert.ToInt32(ret) > 0)
                             {
-                                for (int i = 0; i < obj_AppLoginHistory.Count; i++)
+                                foreach (int i in System.Linq.Enumerable.Range(0, obj_AppLoginHistory.Count))
                                 {
                                     if (new DbHelper(this).Update_Data_tbl_AppLoginHistory(obj_AppLoginHistory[i].AppLoginHistory_Id))
                                     {

@@ -1,37 +1,16 @@
-using System.Collections.Generic;
 using Android.App;
 using Android.Database;
-using Android.OS;
-using Android.Widget;
 
 namespace QuateNo.UReports
 {
     /// <summary>
-    /// Lists the saved attendance, one line a row.
+    /// Lists the saved attendance.
     /// </summary>
     [Activity(Label = "Attendence Report")]
-    public class ReportAttendence : Activity
+    public class ReportAttendence : ReportListActivity
     {
-        static readonly string[] Columns = { "Attendance_Date", "Attendance_Status", "is_Synced" };
+        protected override string[] Columns => new[] { "Attendance_Date", "Attendance_Status", "is_Synced" };
 
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.Report);
-
-            List<string> rows = new List<string>();
-            ICursor cursor = new DbHelper(this).Get_AttendenceDetails();
-            while (cursor.MoveToNext())
-            {
-                List<string> values = new List<string>();
-                foreach (string column in Columns)
-                {
-                    values.Add(cursor.GetString(cursor.GetColumnIndex(column)));
-                }
-                rows.Add(string.Join(" | ", values));
-            }
-            cursor.Close();
-            FindViewById<ListView>(Resource.Id.listReport).Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, rows);
-        }
+        protected override ICursor Query(DbHelper db) => db.Get_AttendenceDetails();
     }
 }

@@ -1,37 +1,16 @@
-using System.Collections.Generic;
 using Android.App;
 using Android.Database;
-using Android.OS;
-using Android.Widget;
 
 namespace QuateNo.UReports
 {
     /// <summary>
-    /// Lists the saved meetings, one line a row.
+    /// Lists the saved meetings.
     /// </summary>
     [Activity(Label = "Meeting Report")]
-    public class ReportMeeting : Activity
+    public class ReportMeeting : ReportListActivity
     {
-        static readonly string[] Columns = { "Meeting_Date", "Meeting_Location", "Number_Of_Dealers", "Number_Of_Farmers", "is_Synced" };
+        protected override string[] Columns => new[] { "Meeting_Date", "Meeting_Location", "Number_Of_Dealers", "Number_Of_Farmers", "is_Synced" };
 
-        protected override void OnCreate(Bundle savedInstanceState)
-        {
-            base.OnCreate(savedInstanceState);
-            SetContentView(Resource.Layout.Report);
-
-            List<string> rows = new List<string>();
-            ICursor cursor = new DbHelper(this).Get_MeetingDetails();
-            while (cursor.MoveToNext())
-            {
-                List<string> values = new List<string>();
-                foreach (string column in Columns)
-                {
-                    values.Add(cursor.GetString(cursor.GetColumnIndex(column)));
-                }
-                rows.Add(string.Join(" | ", values));
-            }
-            cursor.Close();
-            FindViewById<ListView>(Resource.Id.listReport).Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, rows);
-        }
+        protected override ICursor Query(DbHelper db) => db.Get_MeetingDetails();
     }
 }

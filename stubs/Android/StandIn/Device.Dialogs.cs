@@ -34,6 +34,7 @@ namespace AndroidStandIn
                 dialogs.Add(dialog);
             }
             if (dialog is ProgressDialog p) Report("PROGRESS: " + p.Title + " / " + p.Message);
+            else if (dialog is AlertDialog { Message: not null } a) Report("DIALOG: " + a.Message);
         }
 
         internal static bool HideDialog(Dialog dialog)
