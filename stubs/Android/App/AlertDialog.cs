@@ -25,7 +25,7 @@ namespace Android.App
 
         internal void Press(int which)
         {
-            Buttons[which].Handler?.Invoke(this, new DialogClickEventArgs(which));
+            Buttons[which].Handler?.Invoke(this, new DialogClickEventArgs());
             Dismiss();
         }
 

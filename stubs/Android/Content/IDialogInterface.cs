@@ -1,8 +1,5 @@
-// Stand-in for Android's Android.Content.IDialogInterface (Mono.Android): a dialog that can be dismissed.
+// Stand-in for Android's Android.Content.IDialogInterface (Mono.Android): the dialog a DialogFragment's OnDismiss is given.
 namespace Android.Content
 {
-    public interface IDialogInterface
-    {
-        void Dismiss();
-    }
+    public interface IDialogInterface { }
 }

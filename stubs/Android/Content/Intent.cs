@@ -1,4 +1,4 @@
-// Stand-in for Android's Android.Content.Intent (Mono.Android): names an activity class or an action, with flags, data and extras.
+// Stand-in for Android's Android.Content.Intent (Mono.Android): names an activity class or an action, with flags and extras (data goes nowhere: no receiver reads it).
 using System;
 using System.Collections.Generic;
 using Android.OS;
@@ -19,13 +19,11 @@ namespace Android.Content
 
         public ActivityFlags Flags { get; private set; }
 
-        public Android.Net.Uri Data { get; private set; }
-
         internal Type Component { get; }
 
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
 
-        public Intent SetData(Android.Net.Uri data) { Data = data; return this; }
+        public Intent SetData(Android.Net.Uri data) => this;
 
         public Intent PutExtra(string name, string value) { extras[name] = value; return this; }
 

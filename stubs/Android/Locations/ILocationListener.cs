@@ -14,10 +14,5 @@ namespace Android.Locations
         void OnStatusChanged(string provider, Availability status, Bundle extras);
     }
 
-    public enum Availability
-    {
-        OutOfService = 0,
-        TemporarilyUnavailable = 1,
-        Available = 2
-    }
+    public enum Availability { }
 }

@@ -46,7 +46,7 @@ namespace Android.Locations
                 foreach (var entry in registered)
                 {
                     if (entry.Key == GpsProvider ? Device.GpsOn : Device.NetworkOn)
-                        entry.Value.OnLocationChanged(new Location(entry.Key) { Latitude = lat, Longitude = lon });
+                        entry.Value.OnLocationChanged(new Location { Latitude = lat, Longitude = lon });
                 }
             });
         }

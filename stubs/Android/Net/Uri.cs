@@ -10,7 +10,5 @@ namespace Android.Net
         public string Path { get; }
 
         public static Uri FromFile(Java.IO.File file) => new Uri(file.AbsolutePath);
-
-        public override string ToString() => "file://" + Path;
     }
 }

@@ -26,12 +26,10 @@ namespace AndroidStandIn
             Start(main);
         }
 
-        /// <summary>Starts an activity of the given type with string extras (key, value) and waits.</summary>
-        public static void Start(Type activity, params (string Key, string Value)[] extras)
+        /// <summary>Starts an activity of the given type and waits.</summary>
+        public static void Start(Type activity)
         {
-            var intent = new Intent(Application, activity);
-            foreach (var (key, value) in extras) intent.PutExtra(key, value);
-            StartActivity(Application, intent, -1);
+            StartActivity(Application, new Intent(Application, activity), -1);
             Wait();
         }
 

@@ -1,13 +1,7 @@
-// Stand-in for Android's Android.Text.TextChangedEventArgs (Mono.Android): the text after a change.
+// Stand-in for Android's Android.Text.TextChangedEventArgs (Mono.Android): what a TextChanged handler is given.
 using System;
-using System.Collections.Generic;
 
 namespace Android.Text
 {
-    public class TextChangedEventArgs : EventArgs
-    {
-        public TextChangedEventArgs(IEnumerable<char> text) { Text = text; }
-
-        public IEnumerable<char> Text { get; }
-    }
+    public class TextChangedEventArgs : EventArgs { }
 }

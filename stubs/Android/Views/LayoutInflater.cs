@@ -36,7 +36,6 @@ namespace Android.Views
                 "EditText" => new EditText(context),
                 "Button" => new Button(context),
                 "RadioButton" => new RadioButton(context),
-                "CheckBox" => new CheckBox(context),
                 "ImageView" => new ImageView(context),
                 "ImageButton" => new ImageButton(context),
                 "Spinner" => new Spinner(context),
@@ -59,7 +58,6 @@ namespace Android.Views
                 text.Hint = Attr("hint");
             }
             if (view is EditText edit) edit.InputType = Attr("inputType");
-            if (view is CompoundButton check) check.Checked = Attr("checked") == "true";
             if (view is ImageView image) image.Src = Attr("src");
             if (view is ViewGroup group)
                 foreach (XElement child in e.Elements()) group.AddView(Build(child));

@@ -9,9 +9,7 @@ namespace Android.Views
     {
         View focused; // on a window's root view: the view holding focus in that window
 
-        public View(Context context) { Context = context; }
-
-        public Context Context { get; }
+        public View(Context context) { }
 
         public int Id { get; set; }
 
@@ -27,7 +25,7 @@ namespace Android.Views
 
         public bool LongClickable { get; set; }
 
-        public Drawable Background { get; set; } = new Drawable();
+        public Drawable Background { get; } = new Drawable();
 
         public bool HasFocus => Root.focused == this;
 

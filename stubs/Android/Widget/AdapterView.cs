@@ -14,25 +14,13 @@ namespace Android.Widget
         internal abstract IAdapter RowAdapter { get; }
 
         internal void RaiseItemSelected(int position) =>
-            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(this, null, position, RowAdapter.GetItemId(position)));
+            ItemSelected?.Invoke(this, new ItemSelectedEventArgs(position));
 
         public class ItemSelectedEventArgs : EventArgs
         {
-            public ItemSelectedEventArgs(AdapterView parent, View view, int position, long id)
-            {
-                Parent = parent;
-                View = view;
-                Position = position;
-                Id = id;
-            }
-
-            public AdapterView Parent { get; }
-
-            public View View { get; }
+            public ItemSelectedEventArgs(int position) { Position = position; }
 
             public int Position { get; }
-
-            public long Id { get; }
         }
     }
 }

@@ -2,7 +2,6 @@
 using System.Collections;
 using Android.Content;
 using Android.Views;
-using AndroidStandIn;
 
 namespace Android.Widget
 {
@@ -18,8 +17,6 @@ namespace Android.Widget
         }
 
         public override int Count => objects.Count;
-
-        public override Java.Lang.Object GetItem(int position) => JavaValue.Wrap(objects[position]);
 
         public override long GetItemId(int position) => position;
 

@@ -7,8 +7,6 @@ namespace Android.Widget
     {
         public abstract int Count { get; }
 
-        public abstract Java.Lang.Object GetItem(int position);
-
         public abstract long GetItemId(int position);
 
         public abstract View GetView(int position, View convertView, ViewGroup parent);

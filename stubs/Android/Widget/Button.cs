@@ -5,6 +5,6 @@ namespace Android.Widget
 {
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { Clickable = true; }
+        public Button(Context context) : base(context) { }
     }
 }

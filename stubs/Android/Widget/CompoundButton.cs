@@ -1,4 +1,4 @@
-// Stand-in for Android's Android.Widget.CompoundButton (Mono.Android): a checkable button; a click toggles it first. Radio buttons in a RadioGroup are exclusive.
+// Stand-in for Android's Android.Widget.CompoundButton (Mono.Android): a checkable button. Radio buttons in a RadioGroup are exclusive.
 using Android.Content;
 using Android.Views;
 
@@ -16,19 +16,11 @@ namespace Android.Widget
             set
             {
                 isChecked = value;
-                if (!value || this is not RadioButton) return;
+                if (!value) return;
                 ViewGroup group = Parent;
                 while (group != null && group is not RadioGroup) group = group.Parent;
                 group?.Find(v => { if (v is RadioButton r && r != this) r.isChecked = false; return false; });
             }
-        }
-
-        public virtual void Toggle() => Checked = !Checked;
-
-        public override bool PerformClick()
-        {
-            Toggle();
-            return base.PerformClick();
         }
     }
 }

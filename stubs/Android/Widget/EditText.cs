@@ -9,7 +9,6 @@ namespace Android.Widget
         {
             Focusable = true;
             FocusableInTouchMode = true;
-            Clickable = true;
         }
 
         internal string InputType { get; set; }

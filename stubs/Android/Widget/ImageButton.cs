@@ -5,6 +5,6 @@ namespace Android.Widget
 {
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) { Clickable = true; }
+        public ImageButton(Context context) : base(context) { }
     }
 }

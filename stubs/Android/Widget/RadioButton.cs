@@ -1,4 +1,4 @@
-// Stand-in for Android's Android.Widget.RadioButton (Mono.Android): clicking checks it (never unchecks).
+// Stand-in for Android's Android.Widget.RadioButton (Mono.Android): a click checks it (never unchecks), then runs the click handlers.
 using Android.Content;
 
 namespace Android.Widget
@@ -7,9 +7,10 @@ namespace Android.Widget
     {
         public RadioButton(Context context) : base(context) { }
 
-        public override void Toggle()
+        public override bool PerformClick()
         {
             if (!Checked) Checked = true;
+            return base.PerformClick();
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for Android's Android.Widget.TextView (Mono.Android): text, hint and colour; TextChanged fires on every change, typed or set.
+// Stand-in for Android's Android.Widget.TextView (Mono.Android): text and hint (colours are not drawn); TextChanged fires on every change, typed or set.
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -19,7 +19,7 @@ namespace Android.Widget
             set
             {
                 text = value ?? "";
-                TextChanged?.Invoke(this, new TextChangedEventArgs(text));
+                TextChanged?.Invoke(this, new TextChangedEventArgs());
             }
         }
 
@@ -27,9 +27,7 @@ namespace Android.Widget
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
 
-        public int CurrentTextColor { get; private set; } = Color.Black.ToArgb();
-
-        public void SetTextColor(Color color) => CurrentTextColor = color.ToArgb();
+        public void SetTextColor(Color color) { }
 
         internal void Init(string text) => this.text = text ?? "";
     }

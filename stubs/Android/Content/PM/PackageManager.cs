@@ -7,16 +7,14 @@ namespace Android.Content.PM
 {
     public class PackageManager : Java.Lang.Object
     {
-        static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
-
         // versionName and versionCode of the app's manifest.
         public PackageInfo GetPackageInfo(string packageName, PackageInfoFlags flags)
         {
             XElement manifest = XDocument.Load(Device.ManifestPath).Root;
             return new PackageInfo
             {
-                VersionName = (string)manifest.Attribute(AndroidNs + "versionName"),
-                VersionCode = (int?)manifest.Attribute(AndroidNs + "versionCode") ?? 0
+                VersionName = (string)manifest.Attribute(Device.AndroidNs + "versionName"),
+                VersionCode = (int?)manifest.Attribute(Device.AndroidNs + "versionCode") ?? 0
             };
         }
 

@@ -126,9 +126,7 @@ namespace Android.Database.Sqlite
             {
                 case null: return raw.sqlite3_bind_null(stmt, index);
                 case string s: return raw.sqlite3_bind_text(stmt, index, s);
-                case long l: return raw.sqlite3_bind_int64(stmt, index, l);
-                case double d: return raw.sqlite3_bind_double(stmt, index, d);
-                default: return raw.sqlite3_bind_blob(stmt, index, (byte[])value);
+                default: return raw.sqlite3_bind_int64(stmt, index, (long)value);
             }
         }
 

@@ -26,7 +26,5 @@ namespace Java.IO
             catch (System.IO.IOException) { return false; }
             catch (System.UnauthorizedAccessException) { return false; }
         }
-
-        public override string ToString() => Path;
     }
 }
