@@ -20,7 +20,7 @@ public class SessionTests : AppTest
     public void LaunchOpensDashboardOnlyForAnOpenSessionOfThisDeviceWithPhoneState()
     {
         AddUser(11, "amit", "amit123");
-        Db.Save_tbl_AppLoginHistory(new tbl_AppLoginHistory { AppLoginHistory_UserId = 11, DeviceID = new TelephonyManager().DeviceId });
+        Db.Save_tbl_AppLoginHistory(new tbl_AppLoginHistory { AppLoginHistory_UserId = 11, DeviceID = ((TelephonyManager)Device.Application.GetSystemService(Android.Content.Context.TelephonyService)).DeviceId });
         Relaunch();
         Assert.IsType<LoginActivity>(Device.Top);
 

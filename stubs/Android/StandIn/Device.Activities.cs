@@ -16,7 +16,7 @@ namespace AndroidStandIn
         public static Activity Top { get { lock (gate) return stack.LastOrDefault(); } }
 
         /// <summary>The activity stack, bottom first.</summary>
-        public static Activity[] Stack { get { lock (gate) return stack.ToArray(); } }
+        internal static Activity[] Stack { get { lock (gate) return stack.ToArray(); } }
 
         /// <summary>Starts the [Activity(MainLauncher = true)] activity, as tapping the app icon does, and waits.</summary>
         public static void Launch()

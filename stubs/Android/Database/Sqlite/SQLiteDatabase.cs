@@ -137,7 +137,6 @@ namespace Android.Database.Sqlite
                 case raw.SQLITE_INTEGER: return raw.sqlite3_column_int64(stmt, column);
                 case raw.SQLITE_FLOAT: return raw.sqlite3_column_double(stmt, column);
                 case raw.SQLITE_TEXT: return raw.sqlite3_column_text(stmt, column).utf8_to_string();
-                case raw.SQLITE_BLOB: return raw.sqlite3_column_blob(stmt, column).ToArray();
                 default: return null;
             }
         }
