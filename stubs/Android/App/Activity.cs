@@ -37,6 +37,10 @@ namespace Android.App
 
         protected virtual void OnResume() { }
 
+        protected virtual void OnPause() { }
+
+        protected virtual void OnDestroy() { }
+
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data) { }
 
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
@@ -75,6 +79,10 @@ namespace Android.App
             foreach (var r in pending) OnActivityResult(r.Code, r.Result, r.Data);
             OnResume();
         }
+
+        internal void Pause() => OnPause();
+
+        internal void Destroy() => OnDestroy();
 
         internal void DeliverResult()
         {

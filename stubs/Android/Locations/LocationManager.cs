@@ -36,6 +36,18 @@ namespace Android.Locations
                 if (!listeners.Contains(entry)) listeners.Add(entry);
         }
 
+        // Unregisters the listener from every provider.
+        public void RemoveUpdates(ILocationListener listener)
+        {
+            lock (listeners) listeners.RemoveAll(entry => entry.Value == listener);
+        }
+
+        // The listeners registered in this process, one per (provider, listener) pair.
+        public static ILocationListener[] Registered
+        {
+            get { lock (listeners) return listeners.ConvertAll(entry => entry.Value).ToArray(); }
+        }
+
         // A fix at (lat, lon): on the UI thread, each listener registered for an enabled provider gets OnLocationChanged.
         public static void DeliverFix(double lat, double lon)
         {

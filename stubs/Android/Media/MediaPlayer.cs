@@ -10,5 +10,7 @@ namespace Android.Media
         public static MediaPlayer Create(Context context, int resid) => Device.ResourceName("Raw", resid) != null ? new MediaPlayer() : null;
 
         public void Start() { }
+
+        public void Release() { }
     }
 }

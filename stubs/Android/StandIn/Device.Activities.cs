@@ -1,4 +1,4 @@
-// Stand-in for Android's activity manager: the back stack, starting and finishing activities, results, system screens.
+// Stand-in for Android's activity manager: the back stack, starting, pausing and finishing activities, results, system screens.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -39,6 +39,7 @@ namespace AndroidStandIn
         static void Open(Activity caller, Intent intent, int requestCode)
         {
             Activity activity;
+            Top?.Pause();
             if (intent.Component != null && typeof(Activity).IsAssignableFrom(intent.Component))
             {
                 if (intent.Flags.HasFlag(ActivityFlags.ClearTop))
@@ -75,6 +76,7 @@ namespace AndroidStandIn
                 if (!stack.Contains(activity)) return;
                 wasTop = stack[^1] == activity;
             }
+            if (wasTop) activity.Pause();
             Remove(activity);
             activity.DeliverResult();
             if (wasTop) Top?.Resume();
@@ -88,6 +90,7 @@ namespace AndroidStandIn
                 dialogs.RemoveAll(d => d.Owner == activity);
                 if (prompt?.Activity == activity) prompt = null;
             }
+            activity.Destroy();
         }
     }
 }
