@@ -98,7 +98,7 @@ namespace QuateNo
             string remoteUri = "ftp://" + (System.Environment.GetEnvironmentVariable("QUATENO_FTP_HOST") ?? "203.0.113.10") + "/" + filename;
 
             FtpWebRequest r = (FtpWebRequest)WebRequest.Create(remoteUri);
-            r.Credentials = new NetworkCredential("Administrator", "FTP_PASSWORD");
+            r.Credentials = new NetworkCredential(System.Environment.GetEnvironmentVariable("QUATENO_FTP_USER") ?? "Administrator", System.Environment.GetEnvironmentVariable("QUATENO_FTP_PASSWORD") ?? "FTP_PASSWORD");
             r.KeepAlive = false;
             r.Method = WebRequestMethods.Ftp.UploadFile;
             r.UseBinary = true;
@@ -169,8 +169,8 @@ namespace QuateNo
                 farmerobj.DistrictId = cData.GetInt(cData.GetColumnIndex("M_Jurisdiction_App_Id"));
                 farmerobj.Village = cData.GetString(cData.GetColumnIndex("Village"));
                 farmerobj.taluka = cData.GetString(cData.GetColumnIndex("taluka"));
-                farmerobj.Land_Leased_In_Acres = cData.GetInt(cData.GetColumnIndex("Land_Leased_In_Acres"));
-                farmerobj.Land_Owned_In_Acres = cData.GetInt(cData.GetColumnIndex("Land_Owned_In_Acres"));
+                farmerobj.Land_Leased_In_Acres = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Land_Leased_In_Acres")));
+                farmerobj.Land_Owned_In_Acres = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Land_Owned_In_Acres")));
                 farmerobj.M_Irrigation_Type_Id= cData.GetInt(cData.GetColumnIndex("M_Irrigation_Type_Id"));
                 farmerobj.M_Farmer_Type_Id = cData.GetInt(cData.GetColumnIndex("M_Farmer_Type_Id"));
                 farmerobj.Other_Crop = cData.GetString(cData.GetColumnIndex("Other_Crop"));
@@ -178,12 +178,12 @@ namespace QuateNo
                 farmerobj.Image_Name1 = cData.GetString(cData.GetColumnIndex("Image_Name1"));
                 farmerobj.Image_File_Extension1 = cData.GetString(cData.GetColumnIndex("Image_File_Extension1"));
                 farmerobj.Image_Path1 = cData.GetString(cData.GetColumnIndex("Image_Path1"));
-                farmerobj.Image_Path1 = cData.GetString(cData.GetColumnIndex("Image_Path1"));
+                farmerobj.Image_Name2 = cData.GetString(cData.GetColumnIndex("Image_Name2"));
                 farmerobj.Image_File_Extension2 = cData.GetString(cData.GetColumnIndex("Image_File_Extension2"));
                 farmerobj.Image_Path2 = cData.GetString(cData.GetColumnIndex("Image_Path2"));
-                farmerobj.Quantity_In_Kg = cData.GetInt(cData.GetColumnIndex("Quantity_In_Kg"));
+                farmerobj.Quantity_In_Kg = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Quantity_In_Kg")));
                 farmerobj.Application_Type = cData.GetString(cData.GetColumnIndex("Application_Type"));
-                farmerobj.Area_In_Sq_Ft = cData.GetInt(cData.GetColumnIndex("Area_In_Sq_Ft"));
+                farmerobj.Area_In_Sq_Ft = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Area_In_Sq_Ft")));
                 farmerobj.Associated_Party_Name = cData.GetString(cData.GetColumnIndex("Associated_Party_Name"));
                 farmerobj.Comments = cData.GetString(cData.GetColumnIndex("Comments"));
                 farmerobj.Created_By = cData.GetInt(cData.GetColumnIndex("Created_By"));
@@ -208,9 +208,9 @@ namespace QuateNo
                 agroObj.Taluka = cData.GetString(cData.GetColumnIndex("Taluka"));
                 agroObj.Meeting_Date = cData.GetString(cData.GetColumnIndex("Meeting_Date"));
                 agroObj.Contact_Person_Name = cData.GetString(cData.GetColumnIndex("Contact_Person_Name"));
-                agroObj.Area_Served_In_Acres = cData.GetInt(cData.GetColumnIndex("Area_Served_In_Acres"));
-                agroObj.Farmer_Connectivity = cData.GetInt(cData.GetColumnIndex("Farmer_Connectivity"));
-                agroObj.Approx_Turnover_In_Lacs = cData.GetInt(cData.GetColumnIndex("Approx_Turnover_In_Lacs"));
+                agroObj.Area_Served_In_Acres = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Area_Served_In_Acres")));
+                agroObj.Farmer_Connectivity = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Farmer_Connectivity")));
+                agroObj.Approx_Turnover_In_Lacs = Convert.ToDecimal(cData.GetString(cData.GetColumnIndex("Approx_Turnover_In_Lacs")));
                 agroObj.No_Of_Associated_Retailers = cData.GetInt(cData.GetColumnIndex("No_Of_Associated_Retailers"));
                 agroObj.No_Of_Plots = cData.GetInt(cData.GetColumnIndex("No_Of_Plots"));
                 agroObj.No_Of_Field = cData.GetInt(cData.GetColumnIndex("No_Of_Field"));

@@ -97,6 +97,12 @@ namespace QuateNo
             get_Location();
         }
 
+        protected override void OnPause()
+        {
+            locMgr.RemoveUpdates(this);
+            base.OnPause();
+        }
+
         private void get_Location()
         {
             locMgr = GetSystemService(Context.LocationService) as LocationManager;
@@ -148,10 +154,11 @@ namespace QuateNo
             criteria.PowerRequirement = Power.Medium;
 
             // The best enabled provider for coarse accuracy is registered as well, so this
-            // listener can receive updates from two providers at once.
+            // listener can receive updates from two providers at once; there is none when GPS and
+            // network are both off.
             String locationProvider = locMgr.GetBestProvider(criteria, true);
 
-            locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+            if (locationProvider != null) locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
         }
 
 
@@ -788,25 +795,34 @@ namespace QuateNo
 
                     DbHelper dbvals = new DbHelper(this);
 
-                    // db_Bkup returns the path of the backup file, which is read whole into memory
-                    // before upload.
-                    string AB = dbvals.db_Bkup();
-
-                    byte[] mg = System.IO.File.ReadAllBytes(AB);
-                    PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
-
                     int StatuCode = 0;
                     bool status1;
 
-                    objLogin.save_db_Bkup(mg, tm.DeviceId, out StatuCode, out status1);
+                    // db_Bkup returns the path of the backup file, which is read whole into memory
+                    // before upload; a failure here or in the call leaves StatuCode at 0.
+                    try
+                    {
+                        string AB = dbvals.db_Bkup();
+
+                        byte[] mg = System.IO.File.ReadAllBytes(AB);
+                        PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+
+                        objLogin.save_db_Bkup(mg, tm.DeviceId, out StatuCode, out status1);
+                    }
+                    catch (Exception)
+                    {
+                        StatuCode = 0;
+                    }
 
                     RunOnUiThread(() =>
                     {
                         this.RunOnUiThread(() =>
                         {
-                            // The success toast does not depend on StatuCode or status1 from the
-                            // upload.
-                            Toast.MakeText(this, "Backup posted To Server Successfully!", ToastLength.Short).Show();
+                            // Success is shown only when the server reports it stored the backup.
+                            if (StatuCode > 0)
+                                Toast.MakeText(this, "Backup posted To Server Successfully!", ToastLength.Short).Show();
+                            else
+                                AndroidHUD.AndHUD.Shared.ShowErrorWithStatus(this, "Unable to Post Backup To Server!!!", AndroidHUD.MaskType.Black, TimeSpan.FromSeconds(4), null, null);
                         });
                         this.RunOnUiThread(() =>
                         {
@@ -899,8 +915,9 @@ namespace QuateNo
         private void btnATP_Click(object sender, EventArgs e)
         {
 
-            // A new MediaPlayer is created for each click to play the click sound, replacing the
-            // previous reference in _player.
+            // A new MediaPlayer is created for each click to play the click sound, after the
+            // previous one in _player is released.
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(ATP1));
@@ -909,6 +926,7 @@ namespace QuateNo
 
         private void btnFarmer_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(Farmer));
@@ -917,6 +935,7 @@ namespace QuateNo
 
         private void btnAgro_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(Customer));
@@ -925,6 +944,7 @@ namespace QuateNo
 
         private void btnFollowUp_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(FollowUp));
@@ -933,6 +953,7 @@ namespace QuateNo
 
         private void btnMeeting_Cick(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(Meeting));
@@ -941,6 +962,7 @@ namespace QuateNo
 
         private void btnOfficeWork_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(OfficeMeeting));
@@ -949,6 +971,7 @@ namespace QuateNo
 
         private void btnAttendence_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
             Intent ATP = new Intent(this, typeof(Attendence));

@@ -623,7 +623,7 @@ namespace QuateNo
         public ICursor Get_MeetingDetails()
         {
             SQLiteDatabase db = ReadableDatabase;
-            ICursor cursor = db.RawQuery("select Tbl_Meetings_Id,Meeting_Date, M_Meeting_Type.Meeting_Type Meeting_Location, Number_Of_Dealers, Number_Of_Farmers , is_Synced from Tbl_Meetings join M_Meeting_Type on M_Meeting_Type.M_Meeting_Type_Id = Tbl_Meetings.M_Meeting_Type_Id where Tbl_Meetings.Is_Active = 1", null);
+            ICursor cursor = db.RawQuery("select Tbl_Meetings_Id,Meeting_Date, M_Meeting_Type.Meeting_Type, Meeting_Location, Number_Of_Dealers, Number_Of_Farmers , is_Synced from Tbl_Meetings join M_Meeting_Type on M_Meeting_Type.M_Meeting_Type_Id = Tbl_Meetings.M_Meeting_Type_Id where Tbl_Meetings.Is_Active = 1", null);
             return cursor;
         }
 
@@ -664,7 +664,7 @@ namespace QuateNo
                 cv.Put("Atp_Type", obj_ATPDTO.Atp_Type);
                 cv.Put("Created_By", obj_ATPDTO.Created_By);
                 cv.Put("is_Synced", 0);
-                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 cv.Put("Is_Active", 1);
                 cv.Put("Latitude", obj_ATPDTO.Latitude);
                 cv.Put("Longitude", obj_ATPDTO.Longitude);
@@ -722,7 +722,7 @@ namespace QuateNo
                 cv.Put("taluka", obj_CreateFormerDTO.taluka);
                 cv.Put("Created_By", obj_CreateFormerDTO.Created_By);
                 cv.Put("is_Synced", 0);
-                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 cv.Put("Is_Active", 1);
                 cv.Put("Latitude", obj_CreateFormerDTO.Latitude);
                 cv.Put("Longitude", obj_CreateFormerDTO.Longitude);
@@ -741,7 +741,7 @@ namespace QuateNo
             }
             catch (Exception)
             {
-                return true;
+                return false;
 
             }
         }
@@ -771,7 +771,7 @@ namespace QuateNo
                 cv.Put("Village", obj_AgroCustomerDTO.Ward);
                 cv.Put("Is_Active", 1);
                 cv.Put("is_Synced", 0);
-                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 cv.Put("Latitude", obj_AgroCustomerDTO.Latitude);
                 cv.Put("Longitude", obj_AgroCustomerDTO.Longitude);
                 cv.Put("GPSAddress", obj_AgroCustomerDTO.GPSAddress);
@@ -817,7 +817,7 @@ namespace QuateNo
                 cv.Put("Final_Comments", Obj_FollowUpDTO.Final_Comments);
                 cv.Put("Is_Active", 1);
                 cv.Put("is_Synced", 0);
-                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 cv.Put("Created_By", Obj_FollowUpDTO.Created_By);
                 cv.Put("Latitude", Obj_FollowUpDTO.Latitude);
                 cv.Put("Longitude", Obj_FollowUpDTO.Longitude);
@@ -854,7 +854,7 @@ namespace QuateNo
                 cv.Put("Created_By", Obj_MeetingsDTO.Created_By);
                 cv.Put("Is_Active", 1);
                 cv.Put("is_Synced", 0);
-                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 cv.Put("Latitude", Obj_MeetingsDTO.Latitude);
                 cv.Put("Longitude", Obj_MeetingsDTO.Longitude);
                 cv.Put("GPSAddress", Obj_MeetingsDTO.GPSAddress);
@@ -887,7 +887,7 @@ namespace QuateNo
                 cv.Put("Created_By", Convert.ToInt32(Obj_OfficeWorkDTO.Created_By));
                 cv.Put("Is_Active", 1);
                 cv.Put("is_Synced", 0);
-                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 cv.Put("Latitude", Obj_OfficeWorkDTO.Latitude);
                 cv.Put("Longitude", Obj_OfficeWorkDTO.Longitude);
                 cv.Put("GPSAddress", Obj_OfficeWorkDTO.GPSAddress);
@@ -991,7 +991,7 @@ namespace QuateNo
             {
                 SQLiteDatabase db = WritableDatabase;
                 ContentValues cv = new ContentValues();
-                cv.Put("AddedOn", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("AddedOn", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                 cv.Put("AppLoginHistory_AppVersion", obj_tbl_AppLoginHistory.AppLoginHistory_AppVersion);
                 cv.Put("AppLoginHistory_UserId", obj_tbl_AppLoginHistory.AppLoginHistory_UserId);
                 cv.Put("codeName", obj_tbl_AppLoginHistory.codeName);
@@ -1002,7 +1002,7 @@ namespace QuateNo
                 cv.Put("DeviceSoftwareVersion", obj_tbl_AppLoginHistory.DeviceSoftwareVersion);
                 cv.Put("KernelVersion", obj_tbl_AppLoginHistory.KernelVersion);
                 cv.Put("Line1Number", obj_tbl_AppLoginHistory.Line1Number);
-                cv.Put("Login_Time", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Login_Time", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                 cv.Put("Logout_Time", obj_tbl_AppLoginHistory.Logout_Time);
                 cv.Put("NetworkCountryIso", obj_tbl_AppLoginHistory.NetworkCountryIso);
                 cv.Put("NetworkOperator", obj_tbl_AppLoginHistory.NetworkOperator);
@@ -1021,7 +1021,7 @@ namespace QuateNo
                 long id = db.Insert("tbl_AppLoginHistory", null, cv);
 
 
-                return true;
+                return id > 0;
             }
             catch
             {
@@ -1038,8 +1038,10 @@ namespace QuateNo
             if (cursor != null && cursor.MoveToFirst())
             {
                 AppLoginHistory_UserId = cursor.GetInt(cursor.GetColumnIndex("AppLoginHistory_UserId"));
+                cursor.Close();
                 return AppLoginHistory_UserId.ToString();
             }
+            cursor.Close();
             return "";
         }
 
@@ -1054,14 +1056,14 @@ namespace QuateNo
             try
             {
                 ContentValues cvLogout = new ContentValues();
-                cvLogout.Put("Logout_Time", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cvLogout.Put("Logout_Time", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 ICursor cursor = db.Query("tbl_AppLoginHistory", new string[] { "Logout_Time" }, "AppLoginHistory_UserId=?", new string[] { T_Person_Login_Id.ToString() }, null, null, null,null);
                 if (cursor != null)
                 {
                     if (cursor.MoveToFirst())
                     {
-                        res = db.Update("tbl_AppLoginHistory", cvLogout, "AppLoginHistory_UserId=?", new string[] { T_Person_Login_Id.ToString() });
+                        res = db.Update("tbl_AppLoginHistory", cvLogout, "AppLoginHistory_UserId=? and Logout_Time is null", new string[] { T_Person_Login_Id.ToString() });
                         if (res > 0)
                         {
                             Logout_UserInformation = true;
@@ -1110,7 +1112,7 @@ namespace QuateNo
                         contnt.Put("T_Person_Login_Id", Convert.ToInt32(dt.Rows[m]["T_Person_Login_Id"].ToString()));
                         contnt.Put("T_Person_Detail_Id", Convert.ToInt32(dt.Rows[m]["T_Person_Detail_Id"].ToString()));
                         contnt.Put("Person_UserName", dt.Rows[m]["Person_UserName"].ToString());
-                        contnt.Put("Person_Password", dt.Rows[m]["Person_Password"].ToString());
+                        contnt.Put("Person_Password", Hash_Password(dt.Rows[m]["Person_Password"].ToString(), Convert.ToBase64String(System.Security.Cryptography.RandomNumberGenerator.GetBytes(16))));
 
                         long cc = db.Insert("Tbl_Person_Login", null, contnt);
 
@@ -1132,15 +1134,26 @@ namespace QuateNo
             int T_Person_Detail_Id = 0;
             int T_Person_Login_Id = 0;
             SQLiteDatabase db = this.ReadableDatabase;
-            ICursor cursor = db.RawQuery("select * from Tbl_Person_Login where Person_UserName=? and Person_Password = ?", new string[] { userName ?? "", Password ?? "" });
-            if (cursor != null && cursor.MoveToFirst())
+            ICursor cursor = db.RawQuery("select * from Tbl_Person_Login where Person_UserName=?", new string[] { userName ?? "" });
+            while (cursor != null && cursor.MoveToNext())
             {
+                string stored = cursor.GetString(cursor.GetColumnIndex("Person_Password")) ?? "";
+                if (Hash_Password(Password ?? "", stored.Split(':')[0]) != stored)
+                    continue;
                 T_Person_Detail_Id = cursor.GetInt(cursor.GetColumnIndex("T_Person_Detail_Id"));
                 T_Person_Login_Id = cursor.GetInt(cursor.GetColumnIndex("T_Person_Login_Id"));
-                
+                cursor.Close();
                 return (T_Person_Detail_Id + "|" + T_Person_Login_Id).ToString();
             }
+            cursor?.Close();
             return "";
+        }
+
+        // Passwords are kept as "salt:hash", a salted PBKDF2 (SHA-256) hash, never as the plain text.
+        static string Hash_Password(string password, string salt)
+        {
+            byte[] hash = System.Security.Cryptography.Rfc2898DeriveBytes.Pbkdf2(password, System.Text.Encoding.UTF8.GetBytes(salt), 100000, System.Security.Cryptography.HashAlgorithmName.SHA256, 32);
+            return salt + ":" + Convert.ToBase64String(hash);
         }
         #endregion
 
@@ -1948,7 +1961,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("Tbl_ATP", new String[] { "is_Synced", "Synced_On" }, "Tbl_ATP_Id=?", new String[] { Tbl_ATP_Id.ToString() }, null, null, null);
@@ -1976,7 +1989,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("Tbl_Farmer", new String[] { "is_Synced", "Synced_On" }, "Tbl_Farmer_Id=?", new String[] { Tbl_Farmer_Id.ToString() }, null, null, null);
@@ -2004,7 +2017,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("Tbl_Agro_Customer", new String[] { "is_Synced", "Synced_On" }, "Tbl_Agro_Customer_Id=?", new String[] { Tbl_Agro_Customer_Id.ToString() }, null, null, null);
@@ -2032,7 +2045,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("Tbl_Meetings", new String[] { "is_Synced", "Synced_On" }, "Tbl_Meetings_Id=?", new String[] { Tbl_Meetings_Id.ToString() }, null, null, null);
@@ -2060,7 +2073,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("M_Office_Work", new String[] { "is_Synced", "Synced_On" }, "M_Office_Work_Id=?", new String[] { M_Office_Work_Id.ToString() }, null, null, null);
@@ -2087,7 +2100,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("Tbl_EMployee_Attandance", new String[] { "is_Synced", "Synced_On" }, "Tbl_EMployee_Attandance_ID=?", new String[] { Tbl_EMployee_Attandance_ID.ToString() }, null, null, null);
@@ -2115,7 +2128,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Synced_On", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("Tbl_Farmer_Demo_Follow_Up", new String[] { "is_Synced", "Synced_On" }, "Tbl_Farmer_Demo_Follow_Up_Id=?", new String[] { Tbl_Farmer_Demo_Follow_Up_Id.ToString() }, null, null, null);
@@ -2144,7 +2157,7 @@ namespace QuateNo
             {
                 ContentValues cv = new ContentValues();
                 cv.Put("is_Synced", 1);
-                cv.Put("Sync_Date", DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                cv.Put("Sync_Date", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
 
                 // table name, columsn, selection, values, groupby, having, orderby
                 ICursor cursor = db.Query("tbl_AppLoginHistory", new String[] { "is_Synced", "Sync_Date" }, "AppLoginHistory_Id=?", new String[] { AppLoginHistory_Id.ToString() }, null, null, null);

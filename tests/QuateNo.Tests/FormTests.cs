@@ -72,6 +72,8 @@ public class FormTests : AppTest
         Run("back", "type Txt_Mobile 9876500001");
         Assert.True(Saw("HUD error: Mobile Number already exists!!!!"));
         Assert.Equal("", Device.Find<Android.Widget.EditText>("Txt_Mobile").Text);
+        Db.WritableDatabase.ExecSQL("PRAGMA user_version = 99");
+        Assert.False(Db.Save_Tbl_Farmer(new CreateFormerDTO { Farmer_Name = "Sunil", Mobile_No = "9876500002" }));
     }
 
     [Fact]
@@ -123,10 +125,10 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Select Meeting Type !!!!"));
         Run("pick spinner_TypeMeeting 1", "tap btn_Save");
         Assert.True(Saw("TOAST: Please Select Date !!!!"));
-        Run("tap change_date_button", "date 2024-04-05", "type txt_Delears 3", "type txt_NumberFarmer 40");
+        Run("tap change_date_button", "date 2024-04-05", "type txt_LocationMeeting Hadapsar", "type txt_Delears 3", "type txt_NumberFarmer 40");
         Save("btn_Save", "Meeting Details Saved Successfully Offline!!!!");
         Assert.Equal(1, Count("select count(*) from Tbl_Meetings where M_Meeting_Type_Id = 3 and Meeting_Date = '05/04/2024' and Number_Of_Farmers = 40"));
-        Assert.Contains("[0] 05/04/2024 | Field Day | 3 | 40 | 0", Report("btnMeeting", "btn_View"));
+        Assert.Contains("[0] 05/04/2024 | Hadapsar | 3 | 40 | 0", Report("btnMeeting", "btn_View"));
     }
 
     [Fact]

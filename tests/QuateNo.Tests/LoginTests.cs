@@ -20,6 +20,7 @@ public class LoginTests : AppTest
         Assert.Equal(Permission.Granted, Device.Application.CheckSelfPermission(Android.Manifest.Permission.ReadPhoneState));
         Assert.Equal(1, Count("select count(*) from tbl_AppLoginHistory where AppLoginHistory_UserId = ?", "11"));
         Assert.Equal(11, ((GlobalApp)Device.Application).Person_Id);
+        Assert.Equal(1, Count("select count(*) from Tbl_Person_Login where Person_UserName = 'amit' and Person_Password <> 'amit123'"));
     }
 
     [Fact]

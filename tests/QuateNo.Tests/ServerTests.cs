@@ -6,6 +6,7 @@ using Android.Content;
 using Android.Telephony;
 using AndroidStandIn;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
 using Xunit;
 
 namespace QuateNo.Tests;
@@ -90,7 +91,7 @@ public class ServerTests : AppTest, IDisposable
         DbHelper db = Db;
         db.Save_TBL_ATO(new ATPDTO { ATP_Date = "14/12/2026", Call_Points = "Pune" });
         db.Save_TBL_ATO(new ATPDTO { ATP_Date = "15/12/2026", Call_Points = "Nashik" });
-        db.Save_Tbl_Farmer(new CreateFormerDTO { Farmer_Name = "Ramesh", Mobile_No = "9822000001", DistrictId = 11, Image_Name1 = photo });
+        db.Save_Tbl_Farmer(new CreateFormerDTO { Farmer_Name = "Ramesh", Mobile_No = "9822000001", DistrictId = 11, Image_Name1 = photo, Image_Name2 = "leaf2.jpg", Land_Owned_In_Acres = 2.5m });
         db.Save_Tbl_Farmer(new CreateFormerDTO { Farmer_Name = "Sunil", Mobile_No = "9822000002", DistrictId = 12 });
         db.Save_Agro_Customer(new AgroCustomerDTO { Firm_Name = "Krishi Kendra", DistrictId = 12 });
         db.Sve_Meetings(new MeetingsDTO { M_Meeting_Type_Id = 1, Meeting_Location = "Hadapsar" });
@@ -110,8 +111,10 @@ public class ServerTests : AppTest, IDisposable
             Assert.Equal(rows, Received(method).Length);
             Assert.Equal(rows, Count($"select count(*) from {table} where is_Synced = 1 and {date} is not null"));
         }
-        string remote = (string)JsonNode.Parse(Received("SaveFormerDetail")[0])["Image_Name1"];
-        Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, File.ReadAllBytes(Path.Combine(ftpDir, remote)));
+        JsonNode farmer = JsonNode.Parse(Received("SaveFormerDetail")[0]);
+        Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, File.ReadAllBytes(Path.Combine(ftpDir, (string)farmer["Image_Name1"])));
+        Assert.Equal("leaf2.jpg", (string)farmer["Image_Name2"]);
+        Assert.Equal(2.5m, (decimal)farmer["Land_Owned_In_Acres"]);
     }
 
     [Fact]
@@ -123,6 +126,24 @@ public class ServerTests : AppTest, IDisposable
         Assert.True(Saw("TOAST: Backup posted To Server Successfully!"));
         string deviceId = ((TelephonyManager)Device.Application.GetSystemService(Context.TelephonyService)).DeviceId;
         Assert.Equal(File.ReadAllBytes(Db.db_Bkup()), File.ReadAllBytes(Path.Combine(data, "backup", deviceId + ".db")));
+    }
+
+    [Fact]
+    public void CalculatorShowsTheErrorWhenTheServiceIsDownOrRefusesTheBackup()
+    {
+        LogIn();
+        ServiceAt("http://127.0.0.1:" + FreePort() + "/");
+        Run("tap btnCalculator");
+        Assert.True(Saw("HUD error: Unable to Post Backup To Server!!!"));
+        service = WebApplication.Create();
+        service.Urls.Add("http://127.0.0.1:0");
+        service.MapPost("/save_db_Bkup", () => Results.Text("{\"save_db_BkupResult\":-1,\"save_db_BkupResultSpecified\":true}", "application/json"));
+        service.StartAsync().Wait();
+        ServiceAt(service.Urls.First());
+        Run("wait", "tap btnCalculator");
+        Until(() => Device.Events.Count(e => e == "HUD error: Unable to Post Backup To Server!!!") == 2);
+        Assert.Equal(2, Device.Events.Count(e => e == "HUD error: Unable to Post Backup To Server!!!"));
+        Assert.DoesNotContain("TOAST: Backup posted To Server Successfully!", Device.Events);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using Android.Locations;
 using Android.Telephony;
 using AndroidStandIn;
 using Xunit;
@@ -87,8 +88,23 @@ public class SessionTests : AppTest
     }
 
     [Fact]
+    public void DashboardListensOnlyWhileShownAndOpensWithGpsAndNetworkOff()
+    {
+        LogIn();
+        var dashboard = (DashboardActivity)Device.Top;
+        Run("tap btnAttendence");
+        Assert.DoesNotContain(dashboard, LocationManager.Registered);
+        Run("back");
+        Assert.Contains(dashboard, LocationManager.Registered);
+        Run("gps off", "network off");
+        Device.Start(typeof(DashboardActivity));
+        Assert.DoesNotContain(Device.Events, e => e.StartsWith("CRASH"));
+    }
+
+    [Fact]
     public void LogoutNoStaysYesStampsHistoryAndEndsApp()
     {
+        Db.Save_tbl_AppLoginHistory(new tbl_AppLoginHistory { AppLoginHistory_UserId = 11, Logout_Time = "01/12/2026 18:30:00" });
         LogIn();
         Run("tap btnLogout", "press No");
         Assert.IsType<DashboardActivity>(Device.Top);
@@ -96,6 +112,7 @@ public class SessionTests : AppTest
         Until(() => !Device.Alive);
         Assert.False(Device.Alive);
         Assert.Equal(0, Count("select count(*) from tbl_AppLoginHistory where Logout_Time is null"));
+        Assert.Equal(1, Count("select count(*) from tbl_AppLoginHistory where Logout_Time = '01/12/2026 18:30:00'"));
 
         Relaunch();
         Assert.IsType<LoginActivity>(Device.Top);
