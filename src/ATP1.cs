@@ -255,15 +255,25 @@ namespace QuateNo
             locationCritera.Accuracy = Accuracy.Coarse;
             locationCritera.PowerRequirement = Power.Medium;
 
-            // With enabledOnly set to true this returns only an enabled provider. This listener is
-            // then registered with it as well.
+            // With enabledOnly set to true this returns only an enabled provider, or null when GPS
+            // and network are both off. This listener is then registered with it as well.
             string locationProvider = locMgr.GetBestProvider(locationCritera, true);
-            locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+            if (locationProvider != null) locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+        }
+
+        /// <summary>
+        /// Releases the location updates requested in get_Location when the screen ends.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
         private void Btn_View_Click(object sender, EventArgs e)
         {
-            // A new player is created on every click and is never released here.
+            // A new player is created on every click; the one from the click before is released.
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
 
@@ -713,10 +723,10 @@ namespace QuateNo
                 try
                 {
                     Geocoder geocoder = new Geocoder(this);
-                    // Uses this instance's fields rather than the global coordinates. If no fix
-                    // has arrived on this screen, parsing null throws and the catch applies. The
-                    // text was produced by ToString under the same culture, so it parses back.
-                    obj_ATPDTO.GPSAddress = BitmapHelpers.get_Address_From_Locton(double.Parse(Lattitude), double.Parse(Longitude), geocoder);
+                    // Uses the global coordinates saved above, so a fix from an earlier screen
+                    // counts too. The text was produced by ToString under the same culture, so it
+                    // parses back.
+                    obj_ATPDTO.GPSAddress = BitmapHelpers.get_Address_From_Locton(double.Parse(obj_ATPDTO.Latitude), double.Parse(obj_ATPDTO.Longitude), geocoder);
 
                 }
                 catch
@@ -740,7 +750,9 @@ namespace QuateNo
                         Service service = new Service();
                         // The whole DTO is serialised to JSON and sent as one string.
                         String JSON_Value = JsonConvert.SerializeObject(obj_ATPDTO);
-                        service.SaveATP(JSON_Value, out result, out isConnected);
+                        // A failed call (no network, service down) counts as -1 too.
+                        try { service.SaveATP(JSON_Value, out result, out isConnected); }
+                        catch (System.Net.WebException) { result = -1; }
                         if (result == -1) //Error
                         {
                             RunOnUiThread(() => progress.Hide());

@@ -179,6 +179,7 @@ namespace QuateNo
 
         private void Btn_View_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.audio1);
             _player.Start();
             Intent i = new Intent(this, typeof(UReports.ReportCustomer));
@@ -651,11 +652,21 @@ namespace QuateNo
             criteria.Accuracy = Accuracy.Coarse;
             criteria.PowerRequirement = Power.Medium;
 
-            // The true argument limits the result to enabled providers. This may pick the same
-            // provider as above, so this activity can hold two registrations.
+            // The true argument limits the result to enabled providers, so there is none when GPS
+            // and network are both off. This may pick the same provider as above, so this activity
+            // can hold two registrations.
             String bestProvider = locMgr.GetBestProvider(criteria, true);
 
-            locMgr.RequestLocationUpdates(bestProvider, 2000, 1, this);
+            if (bestProvider != null) locMgr.RequestLocationUpdates(bestProvider, 2000, 1, this);
+        }
+
+        /// <summary>
+        /// Releases the location updates requested in get_Location when the screen ends.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
 
@@ -679,6 +690,7 @@ namespace QuateNo
                 {
                     obj_stateDTO.Add(new JurisdictionDTO() { M_Jurisdiction_Id = cursor.GetInt(cursor.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = cursor.GetString(cursor.GetColumnIndex("Jurisdiction_Name_Eng")) });
                 }
+                cursor.Close();
             }
             catch (System.Net.WebException)
             {
@@ -712,7 +724,8 @@ namespace QuateNo
         /// <summary>
         /// Maps the spinner position back to a jurisdiction id through the one-entry placeholder
         /// offset. For example, position 3 gives obj_stateDTO[2]. Position 0 matches nothing, so
-        /// the previously chosen state id and districts remain.
+        /// the previously chosen state id and districts remain. A new state drops the district
+        /// picked under the old one.
         /// </summary>
         void Spinner_State_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
@@ -723,6 +736,7 @@ namespace QuateNo
                 if (i == e.Position - 1)
                 {
                     _stateid = obj_stateDTO[i].M_Jurisdiction_Id;
+                    _districtid = 0;
                     Load_District_Spinner(_stateid);
                 }
             }
@@ -755,6 +769,7 @@ namespace QuateNo
                     {
                         obj_districtDTO.Add(new JurisdictionDTO() { M_Jurisdiction_Id = cursor.GetInt(cursor.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = cursor.GetString(cursor.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
+                    cursor.Close();
                 }
                 catch (System.Net.WebException)
                 {
@@ -804,7 +819,7 @@ namespace QuateNo
 
         /// <summary>
         /// Uses the same placeholder offset as the state spinner. After a new state is loaded,
-        /// _districtid keeps the old state's district until a district is picked again.
+        /// _districtid stays 0 until a district is picked again.
         /// </summary>
         void Spinner_District_ItemSelected(object sender, AdapterView.ItemSelectedEventArgs e)
         {
@@ -896,53 +911,60 @@ namespace QuateNo
             obj_AgroCustomerDTO.Ward = txt_Village.Text.Trim();
             obj_AgroCustomerDTO.Meeting_Date = txt_MeetingDate.Text.Trim();
             obj_AgroCustomerDTO.Contact_Person_Name = txt_Name.Text.Trim();
-            // string.Empty.Trim() is just the empty string. An empty optional numeric field is
-            // sent as 0. Text that is not a number makes Convert throw, and nothing here catches
-            // it.
-            if (txt_AreaServed.Text == string.Empty.Trim() || txt_AreaServed.Text == null)
+            // An empty or blank optional numeric field is sent as 0. Text that is not a number of
+            // the field's kind stops the save with the validation message.
+            decimal number; Int32 count;
+            if (txt_AreaServed.Text.Trim() == string.Empty || txt_AreaServed.Text == null)
             {
                 obj_AgroCustomerDTO.Area_Served_In_Acres = 0;
             }
-            else { obj_AgroCustomerDTO.Area_Served_In_Acres = Convert.ToDecimal(txt_AreaServed.Text.Trim()); }
+            else if (decimal.TryParse(txt_AreaServed.Text.Trim(), out number)) { obj_AgroCustomerDTO.Area_Served_In_Acres = number; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
-            if (txt_ApproxTurnOver.Text == string.Empty.Trim() || txt_ApproxTurnOver.Text == null)
+            if (txt_ApproxTurnOver.Text.Trim() == string.Empty || txt_ApproxTurnOver.Text == null)
             {
                 obj_AgroCustomerDTO.Approx_Turnover_In_Lacs = 0;
             }
-            else { obj_AgroCustomerDTO.Approx_Turnover_In_Lacs = Convert.ToDecimal(txt_ApproxTurnOver.Text.Trim()); }
+            else if (decimal.TryParse(txt_ApproxTurnOver.Text.Trim(), out number)) { obj_AgroCustomerDTO.Approx_Turnover_In_Lacs = number; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
-            if (txt_FarmerConnectivity.Text == string.Empty.Trim() || txt_FarmerConnectivity.Text == null)
+            if (txt_FarmerConnectivity.Text.Trim() == string.Empty || txt_FarmerConnectivity.Text == null)
             {
                 obj_AgroCustomerDTO.Farmer_Connectivity = 0;
             }
-            else { obj_AgroCustomerDTO.Farmer_Connectivity = Convert.ToDecimal(txt_FarmerConnectivity.Text.Trim()); }
+            else if (decimal.TryParse(txt_FarmerConnectivity.Text.Trim(), out number)) { obj_AgroCustomerDTO.Farmer_Connectivity = number; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
-            if (txt_AssociateRetailers.Text == string.Empty.Trim() || txt_AssociateRetailers.Text == null)
+            if (txt_AssociateRetailers.Text.Trim() == string.Empty || txt_AssociateRetailers.Text == null)
             {
                 obj_AgroCustomerDTO.No_Of_Associated_Retailers = 0;
             }
-            else { obj_AgroCustomerDTO.No_Of_Associated_Retailers = Convert.ToInt32(txt_AssociateRetailers.Text.Trim()); }
+            else if (Int32.TryParse(txt_AssociateRetailers.Text.Trim(), out count)) { obj_AgroCustomerDTO.No_Of_Associated_Retailers = count; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
-            if (txt_FieldDemoDone.Text == string.Empty.Trim() || txt_FieldDemoDone.Text == null)
+            if (txt_FieldDemoDone.Text.Trim() == string.Empty || txt_FieldDemoDone.Text == null)
             {
                 obj_AgroCustomerDTO.No_Of_Field = 0;
             }
-            else { obj_AgroCustomerDTO.No_Of_Field = (Int32)Convert.ToInt32(txt_FieldDemoDone.Text.Trim()); }
+            else if (Int32.TryParse(txt_FieldDemoDone.Text.Trim(), out count)) { obj_AgroCustomerDTO.No_Of_Field = count; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
-            if (txt_PlotDemoDone.Text == string.Empty.Trim() || txt_PlotDemoDone.Text == null)
+            if (txt_PlotDemoDone.Text.Trim() == string.Empty || txt_PlotDemoDone.Text == null)
             {
                 obj_AgroCustomerDTO.No_Of_Plots = 0;
             }
-            else { obj_AgroCustomerDTO.No_Of_Plots = (Int32)Convert.ToInt32(txt_PlotDemoDone.Text.Trim()); }
+            else if (Int32.TryParse(txt_PlotDemoDone.Text.Trim(), out count)) { obj_AgroCustomerDTO.No_Of_Plots = count; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
             // Pack size is kept as free text and is not converted to a number.
             obj_AgroCustomerDTO.Pack_Size = txt_Package.Text.Trim();
 
-            if (txt_Order.Text == string.Empty.Trim() || txt_Order.Text == null)
+            if (txt_Order.Text.Trim() == string.Empty || txt_Order.Text == null)
             {
                 obj_AgroCustomerDTO.Order_In_Kg = 0;
             }
-            else { obj_AgroCustomerDTO.Order_In_Kg = (Int32)Convert.ToInt32(txt_Order.Text.Trim()); }
+            else if (Int32.TryParse(txt_Order.Text.Trim(), out count)) { obj_AgroCustomerDTO.Order_In_Kg = count; }
+            else { Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show(); return; }
 
             obj_AgroCustomerDTO.Sp_Type = 1;
             obj_AgroCustomerDTO.Created_By = (this.Application as GlobalApp).Person_Id;
@@ -993,7 +1015,9 @@ namespace QuateNo
                     var Data = Newtonsoft.Json.JsonConvert.SerializeObject(obj_AgroCustomerDTO);
                     // Is_DataSaveModeOnServer is returned by the service but is not read after
                     // this call.
-                    objService.SaveAgroCustomer(Data, out result, out Is_DataSaveModeOnServer);
+                    // A failed call (no network, service down) counts as -1 too.
+                    try { objService.SaveAgroCustomer(Data, out result, out Is_DataSaveModeOnServer); }
+                    catch (WebException) { result = -1; }
                     if (result == -1)
                     {
                         RunOnUiThread(() =>
@@ -1009,7 +1033,7 @@ namespace QuateNo
                     {
                         RunOnUiThread(() =>
                         {
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                         });
                         // ClearTop brings back the existing dashboard instance instead of stacking
                         // a new one. Finish removes this screen so Back does not return to the
@@ -1044,7 +1068,7 @@ namespace QuateNo
                     {
                         RunOnUiThread(() =>
                         {
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                         });
                         Intent intent = new Intent(this, typeof(DashboardActivity));
                         intent.SetFlags(ActivityFlags.ClearTop);

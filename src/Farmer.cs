@@ -65,6 +65,8 @@ namespace QuateNo
         {
             System.Threading.Thread.Sleep(500);
             base.OnActivityResult(requestCode, resultCode, data);
+            // Without a camera app no photo file was ever set up, so there is nothing to read.
+            if (_file == null) return;
             // Asks the media scanner to index the new file so it shows up in the device gallery.
             Intent mediaScanIntent = new Intent(Intent.ActionMediaScannerScanFile);
 
@@ -344,6 +346,7 @@ namespace QuateNo
         /// </summary>
         void Btn_View_Click(object sender, EventArgs e)
         {
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.selection);
             _player.Start();
 
@@ -410,15 +413,24 @@ namespace QuateNo
             }
             // Besides the provider chosen above, the best enabled coarse, medium-power provider is
             // also registered at 2 s and 1 m. Updates from both reach the same listener, and the
-            // most recent one wins.
+            // most recent one wins. There is none when GPS and network are both off.
             Criteria locationCriteria = new Criteria();
             locationCriteria.Accuracy = Accuracy.Coarse;
             locationCriteria.PowerRequirement = Power.Medium;
             string locationProvider = locMgr.GetBestProvider(locationCriteria, true);
             RunOnUiThread(() =>
             {
-                locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+                if (locationProvider != null) locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
             });
+        }
+
+        /// <summary>
+        /// Releases the location updates requested in get_Location when the screen ends.
+        /// </summary>
+        protected override void OnDestroy()
+        {
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
         }
         /// <summary>
         /// On focus the label is shown in the accent colour and the hint is cleared, so the label
@@ -783,11 +795,12 @@ namespace QuateNo
 
         /// <summary>
         /// Each press makes a new file named from the current tick count and points the camera app
-        /// at it through ExtraOutput. OnActivityResult then reads that file. If no camera app was
-        /// found at startup, _dir may still be null here.
+        /// at it through ExtraOutput. OnActivityResult then reads that file. Without a camera app
+        /// no activity can take the intent, so the press does nothing.
         /// </summary>
         private void MyButton_Click(object sender, EventArgs eventArgs)
         {
+            if (!IsThereAnAppToTakePictures()) return;
             Intent intent = new Intent(MediaStore.ActionImageCapture);
             _file = new Java.IO.File(_dir, string.Format("_GPS_{0}.jpg", System.DateTime.Now.Ticks.ToString("x")));
             intent.PutExtra(MediaStore.ExtraOutput, Android.Net.Uri.FromFile(_file));
@@ -852,6 +865,7 @@ namespace QuateNo
                     {
                         obj_stateDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = d.GetInt(d.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = d.GetString(d.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
+                    d.Close();
                 }
                 catch (WebException)
                 {
@@ -974,6 +988,7 @@ namespace QuateNo
                     {
                         obj_selectCropDTO.Add(new CropDTO { M_Crop_Id = d.GetInt(d.GetColumnIndex("M_Crop_Id")), Crop_Name = d.GetString(d.GetColumnIndex("Crop_Name")) });
                     }
+                    d.Close();
                 }
                 catch (WebException)
                 {
@@ -1032,6 +1047,7 @@ namespace QuateNo
                     {
                         obj_stateDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = d.GetInt(d.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = d.GetString(d.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
+                    d.Close();
                 }
                 catch (WebException)
                 {
@@ -1071,6 +1087,7 @@ namespace QuateNo
         /// <summary>
         /// Row 0 is the placeholder, so row n maps to list entry n - 1. Choosing the placeholder
         /// matches no entry, which keeps the earlier state id and does not reload the districts.
+        /// A new state drops the district picked under the old one.
         /// </summary>
         private void Spinner_State_ItemSelected(object sender, Android.Widget.AdapterView.ItemSelectedEventArgs e)
         {
@@ -1080,6 +1097,7 @@ namespace QuateNo
                 if (i == (e.Position - 1))
                 {
                     _stateid = obj_stateDTO[i].M_Jurisdiction_Id;
+                    _districtid = 0;
                     // Every real state selection reloads the district list for that state.
                     Load_District_Spinner(_stateid);
                 }
@@ -1109,6 +1127,7 @@ namespace QuateNo
                     {
                         obj_districtDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = d.GetInt(d.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = d.GetString(d.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
+                    d.Close();
                 }
                 catch (WebException)
                 {
@@ -1288,24 +1307,35 @@ namespace QuateNo
             obj_CreateFormerDTO.DistrictId = _districtid;
             obj_CreateFormerDTO.Village = txt_Village.Text.Trim();
             obj_CreateFormerDTO.taluka = txt_Taluka.Text.Trim();
-            // An empty box is saved as 0. Any other text goes to Convert.ToDecimal, which parses
-            // with the current culture and throws FormatException for text that is not a number,
-            // for example "2 acres" or "1,5" under a culture that uses a dot for decimals.
-            if (txt_LandOwned.Text == string.Empty.Trim() || txt_LandOwned.Text == null)
+            // An empty or blank box is saved as 0. Any other text is parsed with the current
+            // culture; text that is not a number, for example "2 acres" or "1,5" under a culture
+            // that uses a dot for decimals, stops the save with the validation message.
+            decimal number;
+            if (txt_LandOwned.Text.Trim() == string.Empty || txt_LandOwned.Text == null)
             {
                 obj_CreateFormerDTO.Land_Owned_In_Acres = decimal.Zero;
             }
+            else if (decimal.TryParse(txt_LandOwned.Text.Trim(), out number))
+            {
+                obj_CreateFormerDTO.Land_Owned_In_Acres = number;
+            }
             else
             {
-                obj_CreateFormerDTO.Land_Owned_In_Acres = Convert.ToDecimal(txt_LandOwned.Text.Trim());
+                Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show();
+                return;
             }
-            if (txt_LandLeased.Text == string.Empty.Trim() || txt_LandLeased.Text == null)
+            if (txt_LandLeased.Text.Trim() == string.Empty || txt_LandLeased.Text == null)
             {
                 obj_CreateFormerDTO.Land_Leased_In_Acres = decimal.Zero;
             }
+            else if (decimal.TryParse(txt_LandLeased.Text.Trim(), out number))
+            {
+                obj_CreateFormerDTO.Land_Leased_In_Acres = number;
+            }
             else
             {
-                obj_CreateFormerDTO.Land_Leased_In_Acres = Convert.ToDecimal(txt_LandLeased.Text.Trim());
+                Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show();
+                return;
             }
             obj_CreateFormerDTO.Comments = txt_Comments.Text.Trim();
             obj_CreateFormerDTO.M_Farmer_Type_Id = _M_Farmer_Type_Id;
@@ -1333,24 +1363,34 @@ namespace QuateNo
             {
                 obj_CreateFormerDTO.Application_Type = radio_TopDressing.Text.Trim();
             }
-            if (txt_DemoArea.Text == string.Empty.Trim() || txt_DemoArea.Text == null)
+            if (txt_DemoArea.Text.Trim() == string.Empty || txt_DemoArea.Text == null)
             {
                 obj_CreateFormerDTO.Area_In_Sq_Ft = decimal.Zero;
             }
+            else if (decimal.TryParse(txt_DemoArea.Text.Trim(), out number))
+            {
+                obj_CreateFormerDTO.Area_In_Sq_Ft = number;
+            }
             else
             {
-                obj_CreateFormerDTO.Area_In_Sq_Ft = Convert.ToDecimal(txt_DemoArea.Text.Trim());
+                Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show();
+                return;
             }
 
             obj_CreateFormerDTO.Associated_Party_Name = txt_FarmerAssociate.Text.Trim();
 
-            if (txt_Demo_Quantity.Text == string.Empty.Trim() || txt_Demo_Quantity.Text == null)
+            if (txt_Demo_Quantity.Text.Trim() == string.Empty || txt_Demo_Quantity.Text == null)
             {
                 obj_CreateFormerDTO.Quantity_In_Kg = decimal.Zero;
             }
+            else if (decimal.TryParse(txt_Demo_Quantity.Text.Trim(), out number))
+            {
+                obj_CreateFormerDTO.Quantity_In_Kg = number;
+            }
             else
             {
-                obj_CreateFormerDTO.Quantity_In_Kg = Convert.ToDecimal(txt_Demo_Quantity.Text.Trim());
+                Toast.MakeText(this, "Please entre owner details!!", ToastLength.Long).Show();
+                return;
             }
             // Stores the full local file path, not the image bytes held in _bytesforImage.
             obj_CreateFormerDTO.Image_Name1 = _ViewforImage;
@@ -1386,7 +1426,9 @@ namespace QuateNo
                     // The record is sent to the service as a JSON string made by Newtonsoft.Json.
                     string obj_CreateFormervalues = JsonConvert.SerializeObject(obj_CreateFormerDTO);
                     QuateNo.PRINELIA_App_Service.Service obj_Service = new QuateNo.PRINELIA_App_Service.Service();
-                    obj_Service.SaveFormerDetail(obj_CreateFormervalues, out excuteCount, out active);
+                    // A failed call (no network, service down) counts as -1 too.
+                    try { obj_Service.SaveFormerDetail(obj_CreateFormervalues, out excuteCount, out active); }
+                    catch (WebException) { excuteCount = -1; }
 
                     if (excuteCount == -1)
                     {

@@ -57,9 +57,9 @@ namespace QuateNo.UReports
 
             View view = convertView;
 
-            // Rows are inflated only in mode "1"; in any other mode convertView is returned
-            // unchanged.
-            if (view == null && mode == "1")// no view to re-use, create new
+            // A row is inflated in every mode, so the list never gets a null view; only mode "1"
+            // fills it.
+            if (view == null)// no view to re-use, create new
                 view = context.LayoutInflater.Inflate(Resource.Layout.ATP_Row, null);
 
             if (mode == "1")

@@ -1,3 +1,4 @@
+using Android.Locations;
 using AndroidStandIn;
 using Xunit;
 
@@ -38,11 +39,20 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please entre owner details!!"));
         Run("tap txtViewDate", "date 2024-03-15", "tap chkDeviation", "type txt_DeviationalComment rain");
         Save("btnNext", "ATP Details Saved Successfully Offline!!!");
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is ATP1);
         Assert.Equal(1, Count("select count(*) from TBL_ATP where ATP_Date = '15/03/2024' and Call_Points = '5' and Atp_Type = 'Deviational' and Reason_For_Deviation = 'rain' and Created_By = 11 and is_Synced = 0"));
         Assert.Contains("[0] 15/03/2024 | 5 | 2 |  |  |  | No", Report("btnATP", "btnView"));
         Db.WritableDatabase.ExecSQL("update TBL_ATP set is_Synced = 1");
         Run("back", "tap btnView");
         Assert.Contains("[0] 15/03/2024 | 5 | 2 |  |  |  | Yes", Device.Screen());
+    }
+
+    [Fact]
+    public void AtpSavesWithGpsAndNetworkOff()
+    {
+        LogIn();
+        Run("gps off", "network off", "tap btnATP", "type txt_CallPoints 5", "tap chkPlanned");
+        Save("btnNext", "ATP Details Saved Successfully Offline!!!");
     }
 
     [Fact]
@@ -64,7 +74,11 @@ public class FormTests : AppTest
         Assert.DoesNotContain("btncamera", Device.Screen());
         Run("tap radDemoDome");
         Assert.Contains("[image 4 bytes]", Device.Screen());
+        Run("type Txt_LandOwned 2 acres", "tap btnSave");
+        Assert.Equal("TOAST: Please entre owner details!!", Device.Events.Last());
+        Run("type Txt_LandOwned 2");
         Save("btnSave", "Farmer Details Saved Successfully Offline!!!");
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is Farmer);
         string shot = Directory.GetFiles(Path.Combine(DeviceDir, "sdcard", "Pictures", "GPS")).Single();
         Assert.Equal("jpeg", File.ReadAllText(shot));
         Assert.Equal(1, Count("select count(*) from Tbl_Farmer where Farmer_Name = 'Ramesh' and M_Jurisdiction_App_Id = 11 and M_Farmer_Type_Id = 4 and M_Irrigation_Type_Id = 5 and M_Crop_Id = 6 and Image_Name1 = ?", shot));
@@ -82,12 +96,62 @@ public class FormTests : AppTest
         Run("tap btnAgro", "type Customer_txt_FirmName Shree Krishi", "type Customer_txt_Mobile 9822000011", "type Customer_txt_Taluka Haveli",
             "type Customer_txt_Panchayat Lonikand", "tap Customer_txt_MeetingDate", "date 2024-03-18", "type Customer_txt_Name Suresh", "pick Customer_spinner_State 1", "tap btn_Save");
         Assert.True(Saw("TOAST: Please entre owner details!!"));
-        Run("pick Customer_spinner_District 1");
+        Run("pick Customer_spinner_District 1", "type Customer_txt_Order 2.5", "tap btn_Save");
+        Assert.Equal("TOAST: Please entre owner details!!", Device.Events.Last());
+        Run("type Customer_txt_Order 2");
         Save("btn_Save", "Customer Details Saved Successfully Offline!!!!");
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is Customer);
         Assert.Equal(1, Count("select count(*) from Tbl_Agro_Customer where Firm_Name = 'Shree Krishi' and M_Jurisdiction_App_Id = 12 and Meeting_Date = '18/03/2024' and Contact_Person_Name = 'Suresh'"));
         Assert.Contains("[0] Shree Krishi | 9822000011 | Suresh | Maharashtra | Nashik | Lonikand | Haveli | 0", Report("btnAgro", "btn_View"));
         Run("back", "type Customer_txt_Mobile 9822000011");
         Assert.True(Saw("HUD error: Mobile Number already exists!!!!"));
+    }
+
+    // A district picked under one state is not kept for another; saving also works with GPS and network off.
+    [Fact]
+    public void FarmerAndCustomerDropDistrictOfOldState()
+    {
+        States();
+        Assert.True(Db.insert_M_Jurisdiction_For_Offile_Access(Table("M_Jurisdiction_Id,M_Level_Id,Jurisdiction_Name_Eng,Parent_Jurisdiction_Id", new object[] { 3, 2, "Punjab", 0 })));
+        LogIn();
+        Run("gps off", "network off", "tap btnFarmer");
+        Until(() => Device.Screen().Contains("Punjab"));
+        Run("pick spinner_State 1", "pick spinner_District 2", "pick spinner_State 2",
+            "type Txt_Name Ramesh", "type Txt_Mobile 9876500001", "type Txt_Village Wagholi", "type Txt_Taluka Haveli", "tap radOnlyVisit");
+        Save("btnSave", "Farmer Details Saved Successfully Offline!!!");
+        Assert.Equal(1, Count("select count(*) from Tbl_Farmer where Farmer_Name = 'Ramesh' and M_Jurisdiction_App_Id = 0"));
+        Run("press Cancel", "tap btnAgro", "type Customer_txt_FirmName Shree Krishi", "type Customer_txt_Mobile 9822000011", "type Customer_txt_Taluka Haveli",
+            "type Customer_txt_Panchayat Lonikand", "tap Customer_txt_MeetingDate", "date 2024-03-18", "type Customer_txt_Name Suresh",
+            "pick Customer_spinner_State 1", "pick Customer_spinner_District 1", "pick Customer_spinner_State 2", "tap btn_Save");
+        Assert.True(Saw("TOAST: Please entre owner details!!"));
+        Run("pick Customer_spinner_State 1", "pick Customer_spinner_District 1");
+        Save("btn_Save", "Customer Details Saved Successfully Offline!!!!");
+        Assert.Equal(1, Count("select count(*) from Tbl_Agro_Customer where Firm_Name = 'Shree Krishi' and M_Jurisdiction_App_Id = 12"));
+    }
+
+    // Server save mode with the service down: each form shows its service error instead of ending the app.
+    [Fact]
+    public void FormsShowServiceErrorWhenServiceIsDown()
+    {
+        string url = Environment.GetEnvironmentVariable("QUATENO_SERVICE_URL");
+        Environment.SetEnvironmentVariable("QUATENO_SERVICE_URL", "http://127.0.0.1:1/");
+        try
+        {
+            States();
+            LogIn();
+            ((GlobalApp)Device.Application).dataSaveModeOnServer = true;
+            Run("tap btnATP", "type txt_CallPoints 5", "tap chkPlanned", "tap btnNext", "back",
+                "tap btnFarmer", "type Txt_Name Ramesh", "type Txt_Mobile 9876500001", "type Txt_Village Wagholi", "type Txt_Taluka Haveli", "tap radOnlyVisit", "tap btnSave", "back",
+                "tap btnAgro", "type Customer_txt_FirmName Shree Krishi", "type Customer_txt_Mobile 9822000011", "type Customer_txt_Taluka Haveli",
+                "type Customer_txt_Panchayat Lonikand", "tap Customer_txt_MeetingDate", "date 2024-03-18", "type Customer_txt_Name Suresh",
+                "pick Customer_spinner_State 1", "pick Customer_spinner_District 1", "tap btn_Save");
+            Assert.Equal(3, Device.Events.Count(e => e == "HUD error: Unable To Communicate With Service...!!!"));
+            Assert.True(Device.Top is Customer);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("QUATENO_SERVICE_URL", url);
+        }
     }
 
     [Fact]
