@@ -39,11 +39,11 @@ namespace QuateNo
 
 		public override void OnDismiss(IDialogInterface dialog)
 		{
-			// Only a dismissal started by the submit button raises DialogClosed, with the entry
-			// trimmed of surrounding whitespace; other dismissals leave the event unraised.
+			// Every dismissal runs the base handler; only one started by the submit button raises
+			// DialogClosed, with the entry trimmed of surrounding whitespace.
+			base.OnDismiss(dialog);
 			if(isOK_Clicked)
 			{ 
-				base.OnDismiss(dialog);
 				if (DialogClosed != null)
 				{
 					DialogClosed(this, new DialogEventArgs()

@@ -306,11 +306,12 @@ namespace QuateNo
                 }
                 if (((GlobalApp)this.Application).Person_Id > 0)
                 {
+                    _player?.Release();
                     _player = MediaPlayer.Create(this, Resource.Raw.Window);
                     _player.Start();
                     insert_Login_History(((GlobalApp)this.Application).Person_Id, "", _db);
 
-                    RunOnUiThread(() => _progressDialog.Hide());
+                    RunOnUiThread(() => _progressDialog.Dismiss());
 
                     Intent _send = new Intent(this, typeof(DashboardActivity));
                     StartActivity(_send);
@@ -432,7 +433,7 @@ namespace QuateNo
             {
                 case (int)profilePermissions.READ_PHONE_STATE:
                     {
-                        if (grantResults[0] == Permission.Granted)
+                        if (grantResults.Length > 0 && grantResults[0] == Permission.Granted)
                         {
                             Toast.MakeText(this, "Required Permission is Available", ToastLength.Long).Show();
                             if (__task == (int)profilePermissions.READ_PHONE_STATE)
@@ -457,6 +458,12 @@ namespace QuateNo
 
 
         }
+        protected override void OnDestroy()
+        {
+            locMgr.RemoveUpdates(this);
+            base.OnDestroy();
+        }
+
         #region ILocationListener implementation
 
         public void OnLocationChanged(Location location)

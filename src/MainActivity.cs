@@ -22,7 +22,7 @@ namespace QuateNo
         private MediaPlayer _player;
         String Lattitude, Longitude;
         LocationManager locMgr;
-        protected override void OnCreate(Bundle savedInstanceState)
+        protected override async void OnCreate(Bundle savedInstanceState)
         {   
 
              base.OnCreate(savedInstanceState);
@@ -49,7 +49,7 @@ namespace QuateNo
                                 alert1.Show();
                     }
 
-                Thread.Sleep(4000);
+                await Task.Delay(4000);
 
 
 
@@ -131,7 +131,7 @@ namespace QuateNo
             string bestProvider = locMgr.GetBestProvider(criteriaForLocationService, true);
 
             // Register for location updates using the Location Manager
-            locMgr.RequestLocationUpdates(bestProvider, 2000, 1, this);
+            if (bestProvider != null) locMgr.RequestLocationUpdates(bestProvider, 2000, 1, this);
 
 
             // Show a ProgressDialog
@@ -175,7 +175,7 @@ namespace QuateNo
 
                         RunOnUiThread(() =>
                         {        
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                         });
 
                         Intent i = new Intent(this, typeof(DashboardActivity));
@@ -184,6 +184,7 @@ namespace QuateNo
                     }
                     else
                     {
+                        RunOnUiThread(() => progressDialog.Dismiss());
                         Intent i = new Intent(this, typeof(LoginActivity));
                         i.SetFlags(ActivityFlags.ClearTop);
                         StartActivity(i);
@@ -192,6 +193,7 @@ namespace QuateNo
                 }
                 else
                 {
+                    RunOnUiThread(() => progressDialog.Dismiss());
                     Intent i = new Intent(this, typeof(LoginActivity));
                     i.SetFlags(ActivityFlags.ClearTop);
                     StartActivity(i);
@@ -254,6 +256,12 @@ namespace QuateNo
             {
 
             }
+        }
+
+        protected override void OnDestroy()
+        {
+            locMgr.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
         public void OnLocationChanged(Android.Locations.Location location)

@@ -1,3 +1,4 @@
+using Android.Locations;
 using Android.Telephony;
 using AndroidStandIn;
 using Xunit;
@@ -33,6 +34,37 @@ public class SessionTests : AppTest
         Db.WritableDatabase.ExecSQL("update tbl_AppLoginHistory set DeviceID = 'another phone'");
         Relaunch();
         Assert.IsType<LoginActivity>(Device.Top);
+    }
+
+    [Fact]
+    public void SplashLeavesGpsAlertAnswerableThenOpensLogin()
+    {
+        Device.GpsOn = false;
+        Device.Launch();
+        Run("press Cancel");
+        Assert.True(Saw("TOAST: Please Switch On Your GPS!!"));
+        Until(() => Device.Top is not MainActivity);
+        Assert.IsType<LoginActivity>(Device.Top);
+    }
+
+    [Fact]
+    public void LaunchWithGpsAndNetworkOffOpensDashboard()
+    {
+        LogIn();
+        Device.GpsOn = false;
+        Device.NetworkOn = false;
+        Relaunch();
+        Assert.IsType<DashboardActivity>(Device.Top);
+    }
+
+    [Fact]
+    public void FinishedLoginAndLaunchScreensStopLocationUpdates()
+    {
+        LogIn();
+        Assert.DoesNotContain(LocationManager.Registered, l => l is LoginActivity);
+        Relaunch();
+        Assert.IsType<DashboardActivity>(Device.Top);
+        Assert.DoesNotContain(LocationManager.Registered, l => l is MainActivity);
     }
 
     [Fact]

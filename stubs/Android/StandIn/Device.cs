@@ -138,7 +138,7 @@ namespace AndroidStandIn
             Console.Error.WriteLine("FATAL EXCEPTION: main" + System.Environment.NewLine + e);
         }
 
-        /// <summary>Waits until the UI queue has stayed empty with no progress dialog showing for a moment (at most timeoutMs).</summary>
+        /// <summary>Waits until the UI queue has stayed empty with no progress dialog or splash showing for a moment (at most timeoutMs).</summary>
         public static bool Wait(int timeoutMs = 20000)
         {
             var clock = Stopwatch.StartNew();
@@ -146,7 +146,7 @@ namespace AndroidStandIn
             while (clock.ElapsedMilliseconds < timeoutMs)
             {
                 UiThread ui = current;
-                bool quiet = ui == null || ui.Dead || (ui.Idle && !ProgressShowing);
+                bool quiet = ui == null || ui.Dead || (ui.Idle && !ProgressShowing && !Splash);
                 if (!quiet) quietSince = -1;
                 else if (quietSince < 0) quietSince = clock.ElapsedMilliseconds;
                 else if (clock.ElapsedMilliseconds - quietSince >= 150) return true;
@@ -154,6 +154,9 @@ namespace AndroidStandIn
             }
             return false;
         }
+
+        // The launcher activity on top with no dialog open is a splash screen: the user waits until it hands on.
+        static bool Splash => TopDialog == null && Top?.GetType().GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true;
 
         /// <summary>Process.KillProcess: the app process ends (console: the program exits).</summary>
         internal static void Kill()
