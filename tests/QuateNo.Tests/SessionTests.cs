@@ -37,6 +37,37 @@ public class SessionTests : AppTest
     }
 
     [Fact]
+    public void SplashLeavesGpsAlertAnswerableThenOpensLogin()
+    {
+        Device.GpsOn = false;
+        Device.Launch();
+        Run("press Cancel");
+        Assert.True(Saw("TOAST: Please Switch On Your GPS!!"));
+        Until(() => Device.Top is not MainActivity);
+        Assert.IsType<LoginActivity>(Device.Top);
+    }
+
+    [Fact]
+    public void LaunchWithGpsAndNetworkOffOpensDashboard()
+    {
+        LogIn();
+        Device.GpsOn = false;
+        Device.NetworkOn = false;
+        Relaunch();
+        Assert.IsType<DashboardActivity>(Device.Top);
+    }
+
+    [Fact]
+    public void FinishedLoginAndLaunchScreensStopLocationUpdates()
+    {
+        LogIn();
+        Assert.DoesNotContain(LocationManager.Registered, l => l is LoginActivity);
+        Relaunch();
+        Assert.IsType<DashboardActivity>(Device.Top);
+        Assert.DoesNotContain(LocationManager.Registered, l => l is MainActivity);
+    }
+
+    [Fact]
     public void GpsOffDialogOnDashboardAndFormSaveOkOpensSettingsCancelToasts()
     {
         Device.GpsOn = false;
