@@ -108,11 +108,20 @@ namespace QuateNo
             locationCriteria.Accuracy= Accuracy.Coarse;
             locationCriteria.PowerRequirement=Android.Locations.Power.Medium;
             string locationProvider = locMgr.GetBestProvider(locationCriteria, true);
-            locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+            if (locationProvider != null)
+                locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+        }
+
+        protected override void OnDestroy()
+        {
+            // The location updates requested on save stop when this screen is finished.
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
         private void Btn_View_Click(object sender, EventArgs e)
-        { _player = Android.Media.MediaPlayer.Create(this, Resource.Raw.Click);
+        { _player?.Release();
+            _player = Android.Media.MediaPlayer.Create(this, Resource.Raw.Click);
             _player.Start();
             Intent i = new Intent(this, typeof(UReports.ReportAttendence));
             this.StartActivity(i);
@@ -212,7 +221,14 @@ namespace QuateNo
                     int retVal = -1;
                     PRINELIA_App_Service.Service WebService = new PRINELIA_App_Service.Service();
                     String jSonVehicleTestMaster = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Attendence);
-                    WebService.SaveEmployeeAttendance(jSonVehicleTestMaster, out retVal, out isDataDownloaded);
+                    try
+                    {
+                        WebService.SaveEmployeeAttendance(jSonVehicleTestMaster, out retVal, out isDataDownloaded);
+                    }
+                    catch (System.Net.WebException)
+                    {
+                        retVal = -1;
+                    }
                     // The service is expected to overwrite retVal. If it stays at the initial -1,
                     // the request is treated as never having reached the server.
                     if (retVal == -1)
@@ -226,7 +242,7 @@ namespace QuateNo
                     if (retVal > 0)
                     {
 
-                        RunOnUiThread(() => { progress.Hide(); });
+                        RunOnUiThread(() => { progress.Dismiss(); });
                         Intent dt = new Intent(this, typeof(DashboardActivity));
                         // ClearTop brings back an existing dashboard instance and drops this
                         // screen and anything above it. Finish also removes this screen if the
@@ -250,7 +266,7 @@ namespace QuateNo
                     if (dbinsert.Sve_EMployee_Attandance(obj_Attendence))
                     {
 
-                        RunOnUiThread(() => { progress.Hide(); });
+                        RunOnUiThread(() => { progress.Dismiss(); });
                         Intent dt = new Intent(this, typeof(DashboardActivity));
                         dt.SetFlags(ActivityFlags.ClearTop);
                         dt.PutExtra("DisplayMSG", "Attendence Marked Successfully Offline!!");

@@ -229,7 +229,16 @@ namespace QuateNo
             locationCriteria.Accuracy = Accuracy.Medium;
             locationCriteria.PowerRequirement = Power.Medium;
             string locationProvider = locMgr.GetBestProvider(locationCriteria, true);
-            locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+            if (locationProvider != null)
+                locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+        }
+
+
+        protected override void OnDestroy()
+        {
+            // The location updates requested on save stop when this screen is finished.
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
 
@@ -250,7 +259,7 @@ namespace QuateNo
             else if (txt_FinalComments.Text == "" || txt_FinalComments.Text == null)
             {
                 lbl_FinalComments.Visibility = ViewStates.Invisible;
-                txt_FinalComments.Hint = "Panchayat";
+                txt_FinalComments.Hint = "Final Comments";
             }
             else if (txt_FinalComments.Text != "" || txt_FinalComments.Text != null)
             {
@@ -286,7 +295,7 @@ namespace QuateNo
             else if (txt_CommentsFlowring.Text == "" || txt_CommentsFlowring.Text == null)
             {
                 lbl_CommentsFlowring.Visibility = ViewStates.Invisible;
-                txt_CommentsFlowring.Hint = "Panchayat";
+                txt_CommentsFlowring.Hint = "Flowering & Fruiting Comments";
             }
             else if (txt_CommentsFlowring.Text != "" || txt_CommentsFlowring.Text != null)
             {
@@ -318,7 +327,7 @@ namespace QuateNo
             else if (txt_CommentsVegetative.Text == "" || txt_CommentsVegetative.Text == null)
             {
                 lbl_CommentsVegetative.Visibility = ViewStates.Invisible;
-                txt_CommentsVegetative.Hint = "Panchayat";
+                txt_CommentsVegetative.Hint = "Vegetative Comments";
             }
             else if (txt_CommentsVegetative.Text != "" || txt_CommentsVegetative.Text != null)
             {
@@ -350,7 +359,7 @@ namespace QuateNo
             else if (txt_Comments.Text == "" || txt_Comments.Text == null)
             {
                 lbl_Comments.Visibility = ViewStates.Invisible;
-                txt_Comments.Hint = "Panchayat";
+                txt_Comments.Hint = "Germination Comments";
             }
             else if (txt_Comments.Text != "" || txt_Comments.Text != null)
             {
@@ -448,6 +457,12 @@ namespace QuateNo
                             progressDialog.Hide();
 
                             Obj_FollowUp_Detail = JsonConvert.DeserializeObject<List<FollowUpDTO>>(_result);
+                            // A number the service does not know comes back as an empty list.
+                            if (Obj_FollowUp_Detail.Count == 0)
+                            {
+                                Toast.MakeText(this, "Unable To Load Data!!", ToastLength.Long).Show();
+                                return;
+                            }
 
                             // Only the first farmer returned by the service is shown. A mobile
                             // number is expected to identify one farmer.
@@ -1580,7 +1595,14 @@ namespace QuateNo
                     // result1 is read as follows: -1 means the service could not complete, a
                     // positive value means it was saved, and anything else is reported as an
                     // unspecified error.
-                    ws.InsertFarmerDemoFollowUp(obj_FollowUpItemsData, out result1, out datasaveonline);
+                    try
+                    {
+                        ws.InsertFarmerDemoFollowUp(obj_FollowUpItemsData, out result1, out datasaveonline);
+                    }
+                    catch (System.Net.WebException)
+                    {
+                        result1 = -1;
+                    }
 
                     if (result1 == -1)
                     {
@@ -1595,7 +1617,7 @@ namespace QuateNo
                     {
                         this.RunOnUiThread(() =>
                         {
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                         });
 
                         Task task = Task.Factory.StartNew(() =>
@@ -1633,7 +1655,7 @@ namespace QuateNo
                     {
                         this.RunOnUiThread(() =>
                         {
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                         });
 
                         Intent intent1 = new Intent(this, typeof(DashboardActivity));

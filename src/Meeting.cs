@@ -107,7 +107,8 @@ namespace QuateNo
 
         private void Btn_View_Click(object sender, EventArgs e)
         {
-            // A new player is made on every click and the field keeps only the latest one.
+            // A new player is made on every click; the one before it is released first.
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.Click);
             _player.Start();
 
@@ -185,9 +186,18 @@ namespace QuateNo
 
             RunOnUiThread(() =>
             {
-                locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+                if (locationProvider != null)
+                    locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
             });
         }
+
+        protected override void OnDestroy()
+        {
+            // The location updates requested on save stop when this screen is finished.
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
+        }
+
         /// <summary>
         /// On focus the label is shown in the active colour and the hint cleared. When the field is
         /// left empty the hint comes back; when it has text the label stays, in the grey colour.
@@ -472,7 +482,14 @@ namespace QuateNo
                     // The whole DTO goes to the service as one JSON string.
                     string RequestString = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Meeting);
                     PRINELIA_App_Service.Service Service = new PRINELIA_App_Service.Service();
-                    Service.SaveMeetings(RequestString, out Result, out IsMainTainHistory);
+                    try
+                    {
+                        Service.SaveMeetings(RequestString, out Result, out IsMainTainHistory);
+                    }
+                    catch (System.Net.WebException)
+                    {
+                        Result = -1;
+                    }
 
                     // The service reports its outcome through Result. -1 means no usable reply, a
                     // value above zero means saved, and anything else is an unspecified error.
@@ -492,7 +509,7 @@ namespace QuateNo
                         {
                             RunOnUiThread(() =>
                             {
-                                progressDialog.Hide();
+                                progressDialog.Dismiss();
                             });
                             Task.Factory.StartNew(() =>
                             {
@@ -525,7 +542,7 @@ namespace QuateNo
                     {
                         RunOnUiThread(() =>
                         {
-                            progressDialog.Hide();
+                            progressDialog.Dismiss();
                         });
                         Intent i = new Intent(this, typeof(DashboardActivity));
                         i.SetFlags(ActivityFlags.ClearTop);

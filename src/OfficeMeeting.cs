@@ -129,14 +129,23 @@ namespace QuateNo
             locationCriteria.Accuracy = Accuracy.Coarse;
             locationCriteria.PowerRequirement = Power.Medium;
             string locationProvider = locMgr.GetBestProvider(locationCriteria, true);
-            locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
+            if (locationProvider != null)
+                locMgr.RequestLocationUpdates(locationProvider, 2000, 1, this);
 
 
+        }
+
+        protected override void OnDestroy()
+        {
+            // The location updates requested on save stop when this screen is finished.
+            locMgr?.RemoveUpdates(this);
+            base.OnDestroy();
         }
 
         void Btn_View_Click(object sender, EventArgs e)
         {
             // Plays the click sound before opening the report of past office work.
+            _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.Click);
             _player.Start();
 
@@ -254,7 +263,14 @@ namespace QuateNo
                     int ret_val = -1;
                     string Json_submgafromListfin_Summary1 = JsonConvert.SerializeObject(obj_OfficeWorkDTO);
                     PRINELIA_App_Service.Service objService = new PRINELIA_App_Service.Service();
-                    objService.SaveOfficeWork(Json_submgafromListfin_Summary1, out ret_val, out n_Value);
+                    try
+                    {
+                        objService.SaveOfficeWork(Json_submgafromListfin_Summary1, out ret_val, out n_Value);
+                    }
+                    catch (System.Net.WebException)
+                    {
+                        ret_val = -1;
+                    }
                     // The service reports through its out value: -1 means no answer, a positive
                     // value means saved, and zero or any other negative value is shown as an
                     // unspecified error.
@@ -265,7 +281,7 @@ namespace QuateNo
                     }
                     else if (ret_val > 0)
                     {
-                        RunOnUiThread(() => { progressDialog.Hide(); });
+                        RunOnUiThread(() => { progressDialog.Dismiss(); });
                         Intent dt = new Intent(this, typeof(DashboardActivity));
                         // ClearTop returns to the dashboard already on the stack, and Finish
                         // removes this screen so Back does not reopen the saved form.
@@ -288,7 +304,7 @@ namespace QuateNo
                     if (objCDH.Sve_M_Office_Work(obj_OfficeWorkDTO))
                     {
 
-                        RunOnUiThread(() => { progressDialog.Hide(); });
+                        RunOnUiThread(() => { progressDialog.Dismiss(); });
                         Intent dt = new Intent(this, typeof(DashboardActivity));
                         dt.SetFlags(ActivityFlags.ClearTop);
                         dt.PutExtra("DisplayMSG", "Office Work Details Saved Successfully Offline!!!!");

@@ -110,6 +110,7 @@ public class FormTests : AppTest
         Save("btn_Save", "Demo Follow Up Details Saved Successfully Offline!!!!");
         Assert.Equal(1, Count("select count(*) from Tbl_Farmer_Demo_Follow_Up where Tbl_Farmer_Id = 1 and "
             + string.Join(" and ", Ratings.Select((r, i) => "M_Follow_Up_" + r + "_Id = " + (i + 1)))));
+        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is FollowUp);
     }
 
     [Fact]
@@ -125,6 +126,7 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Select Date !!!!"));
         Run("tap change_date_button", "date 2024-04-05", "type txt_Delears 3", "type txt_NumberFarmer 40");
         Save("btn_Save", "Meeting Details Saved Successfully Offline!!!!");
+        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is Meeting);
         Assert.Equal(1, Count("select count(*) from Tbl_Meetings where M_Meeting_Type_Id = 3 and Meeting_Date = '05/04/2024' and Number_Of_Farmers = 40"));
         Assert.Contains("[0] 05/04/2024 | Field Day | 3 | 40 | 0", Report("btnMeeting", "btn_View"));
     }
@@ -139,6 +141,7 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Enter Status of Work!!"));
         Run("type txt_SatusOfWork Stock report");
         Save("btn_Save", "Office Work Details Saved Successfully Offline!!!!");
+        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is OfficeMeeting);
         Assert.Equal(1, Count("select count(*) from M_Office_Work where Work_Date = '08/04/2024' and Detail_Of_Work_Done = 'Stock report' and Created_By = 11"));
         Assert.Contains("[0] 08/04/2024 | Stock report | 0", Report("btnOfficeWork", "btn_View"));
     }
@@ -151,11 +154,36 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Select Attendence!!!"));
         Run("tap radio_Present");
         Save("btn_Save", "Attendence Marked Successfully Offline!!");
+        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is Attendence);
         Run("tap btnAttendence", "tap radio_Absent", "tap btn_Save");
         Until(() => Device.Top is DashboardActivity);
         Assert.Equal(1, Count("select count(*) from Tbl_EMployee_Attandance where Tbl_EMployee_Attandance_ID = 1 and Attendance_Status = '1' and Employee_ID = 11"));
         Assert.Equal(1, Count("select count(*) from Tbl_EMployee_Attandance where Tbl_EMployee_Attandance_ID = 2 and Attendance_Status = '0'"));
         string today = DateTime.Now.ToString("yyyy-MM-dd");
         Assert.Contains("[1] " + today + " | 0 | 0", Report("btnAttendence", "btn_View"));
+    }
+
+    [Fact]
+    public void FollowUpMeetingOfficeWorkAndAttendanceSaveWithGpsAndNetworkOff()
+    {
+        States();
+        Master("M_Meeting_Type", "Meeting_Type", 3, "Field Day");
+        Assert.True(Db.Save_Tbl_Farmer(new CreateFormerDTO { Farmer_Name = "Ramesh", Mobile_No = "9876500001", DistrictId = 11, Village = "Wagholi", taluka = "Haveli" }));
+        Device.GpsOn = false;
+        Device.NetworkOn = false;
+        LogIn();
+        Run("press Cancel", "tap btnFollowUp");
+        Until(() => Device.Find<Android.Views.View>("btnSubmitDialog") != null);
+        Run("type txt_Mobile 9876500001", "tap btnSubmitDialog");
+        Until(() => Device.Screen().Contains("Ramesh"));
+        Save("btn_Save", "Demo Follow Up Details Saved Successfully Offline!!!!");
+        Run("press Cancel", "tap btnMeeting");
+        Until(() => Device.Screen().Contains("Field Day"));
+        Run("pick spinner_TypeMeeting 1", "tap change_date_button", "date 2024-04-05");
+        Save("btn_Save", "Meeting Details Saved Successfully Offline!!!!");
+        Run("press Cancel", "tap btnOfficeWork", "tap txtViewDate", "date 2024-04-08", "type txt_SatusOfWork Stock report");
+        Save("btn_Save", "Office Work Details Saved Successfully Offline!!!!");
+        Run("press Cancel", "tap btnAttendence", "tap radio_Present");
+        Save("btn_Save", "Attendence Marked Successfully Offline!!");
     }
 }
