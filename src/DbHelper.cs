@@ -12,7 +12,7 @@ namespace QuateNo
     {
         #region " ====== CLASS GLOBAL VARIABLES AND CONSTANTS ======"
 		const string APP_DATABASENAME = "QuateNo.db";
-        const int APP_DATABASE_VERSION = 26;
+        const int APP_DATABASE_VERSION = 27;
 
         #endregion
         #region " ====== constructor ======"
@@ -29,6 +29,8 @@ namespace QuateNo
         public override void OnUpgrade(SQLiteDatabase db, int oldVersion, int newVersion)
         {
             OnCreate(db);
+            // Users downloaded before passwords were kept hashed can't log in: the login Sync downloads them again.
+            if (oldVersion < 27) db.ExecSQL("delete from Tbl_Person_Login");
         }
 
         public String db_Bkup()

@@ -50,6 +50,8 @@ namespace QuateNo
                     }
 
                 await Task.Delay(4000);
+                // Back during the splash has closed this screen; the launch goes no further.
+                if (IsFinishing) return;
 
 
 

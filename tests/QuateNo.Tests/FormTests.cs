@@ -48,14 +48,6 @@ public class FormTests : AppTest
     }
 
     [Fact]
-    public void AtpSavesWithGpsAndNetworkOff()
-    {
-        LogIn();
-        Run("gps off", "network off", "tap btnATP", "type txt_CallPoints 5", "tap chkPlanned");
-        Save("btnNext", "ATP Details Saved Successfully Offline!!!");
-    }
-
-    [Fact]
     public void FarmerSavesChosenIdsAndPhotoAndRefusesKnownMobile()
     {
         States();
@@ -230,7 +222,7 @@ public class FormTests : AppTest
     }
 
     [Fact]
-    public void FollowUpMeetingOfficeWorkAndAttendanceSaveWithGpsAndNetworkOff()
+    public void AtpFollowUpMeetingOfficeWorkAndAttendanceSaveWithGpsAndNetworkOff()
     {
         States();
         Master("M_Meeting_Type", "Meeting_Type", 3, "Field Day");
@@ -238,6 +230,8 @@ public class FormTests : AppTest
         Device.GpsOn = false;
         Device.NetworkOn = false;
         LogIn();
+        Run("press Cancel", "tap btnATP", "type txt_CallPoints 5", "tap chkPlanned");
+        Save("btnNext", "ATP Details Saved Successfully Offline!!!");
         Run("press Cancel", "tap btnFollowUp");
         Until(() => Device.Find<Android.Views.View>("btnSubmitDialog") != null);
         Run("type txt_Mobile 9876500001", "tap btnSubmitDialog");

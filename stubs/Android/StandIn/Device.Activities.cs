@@ -90,6 +90,7 @@ namespace AndroidStandIn
                 dialogs.RemoveAll(d => d.Owner == activity);
                 if (prompt?.Activity == activity) prompt = null;
             }
+            activity.IsFinishing = true;
             activity.Destroy();
         }
     }
