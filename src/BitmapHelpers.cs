@@ -418,7 +418,7 @@ namespace QuateNo
                     if (UploadFileToFTP(bFile1, ref fName1, true))
                         obj_CreateFormerDTO.Image_Name1 = fName1;
                     else
-                        obj_CreateFormerDTO.Image_Name1 = "";
+                        return null;
                 }
                 else
                     obj_CreateFormerDTO.Image_Name1 = "";

@@ -302,10 +302,12 @@ namespace QuateNo
                             foreach (int i in System.Linq.Enumerable.Range(0, lst_CreateFormerDTO.Count))
                             {
                                 // The record with its photo uploaded (objUploadedFormer) is
-                                // the one the request below serializes.
+                                // the one the request below serializes; a photo that could not be
+                                // uploaded (null) leaves the record unsent for the next sync.
                                 CreateFormerDTO objUploadedFormer = BitmapHelpers.Assing_File_Bytes_Upload_To_FTP(lst_CreateFormerDTO[i], true);
                                 strObject = JsonConvert.SerializeObject(objUploadedFormer);
-                                objLogin.SaveFormerDetail(strObject, out StatuCode, out status);
+                                if (objUploadedFormer == null) StatuCode = -1;
+                                else objLogin.SaveFormerDetail(strObject, out StatuCode, out status);
                                 if (StatuCode == -1)
                                 {
                                     this.RunOnUiThread(() =>

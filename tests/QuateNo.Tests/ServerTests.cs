@@ -118,6 +118,21 @@ public class ServerTests : AppTest, IDisposable
     }
 
     [Fact]
+    public void DashboardSyncKeepsAFarmerWhosePhotoCouldNotBeUploaded()
+    {
+        StartService();
+        Environment.SetEnvironmentVariable("QUATENO_FTP_HOST", "127.0.0.1:" + FreePort());
+        LogIn();
+        string photo = Path.Combine(DeviceDir, "leaf.jpg");
+        File.WriteAllBytes(photo, [1, 2, 3]);
+        Db.Save_Tbl_Farmer(new CreateFormerDTO { Farmer_Name = "Ramesh", Mobile_No = "9822000001", DistrictId = 11, Image_Name1 = photo });
+        Run("tap btnsync");
+        Assert.True(Saw("TOAST: Unable To Sync Farmer Details To Server!!"));
+        Assert.False(File.Exists(Path.Combine(data, "SaveFormerDetail.jsonl")));
+        Assert.Equal(0, Count("select count(*) from Tbl_Farmer where is_Synced = 1"));
+    }
+
+    [Fact]
     public void CalculatorPostsTheDatabaseUnderTheDeviceId()
     {
         StartService();
