@@ -168,7 +168,7 @@ public class FormTests : AppTest
         Save("btn_Save", "Demo Follow Up Details Saved Successfully Offline!!!!");
         Assert.Equal(1, Count("select count(*) from Tbl_Farmer_Demo_Follow_Up where Tbl_Farmer_Id = 1 and "
             + string.Join(" and ", Ratings.Select((r, i) => "M_Follow_Up_" + r + "_Id = " + (i + 1)))));
-        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is FollowUp);
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is FollowUp);
     }
 
     [Fact]
@@ -184,7 +184,7 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Select Date !!!!"));
         Run("tap change_date_button", "date 2024-04-05", "type txt_LocationMeeting Hadapsar", "type txt_Delears 3", "type txt_NumberFarmer 40");
         Save("btn_Save", "Meeting Details Saved Successfully Offline!!!!");
-        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is Meeting);
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is Meeting);
         Assert.Equal(1, Count("select count(*) from Tbl_Meetings where M_Meeting_Type_Id = 3 and Meeting_Date = '05/04/2024' and Number_Of_Farmers = 40"));
         Assert.Contains("[0] 05/04/2024 | Hadapsar | 3 | 40 | 0", Report("btnMeeting", "btn_View"));
     }
@@ -199,7 +199,7 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Enter Status of Work!!"));
         Run("type txt_SatusOfWork Stock report");
         Save("btn_Save", "Office Work Details Saved Successfully Offline!!!!");
-        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is OfficeMeeting);
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is OfficeMeeting);
         Assert.Equal(1, Count("select count(*) from M_Office_Work where Work_Date = '08/04/2024' and Detail_Of_Work_Done = 'Stock report' and Created_By = 11"));
         Assert.Contains("[0] 08/04/2024 | Stock report | 0", Report("btnOfficeWork", "btn_View"));
     }
@@ -212,7 +212,7 @@ public class FormTests : AppTest
         Assert.True(Saw("TOAST: Please Select Attendence!!!"));
         Run("tap radio_Present");
         Save("btn_Save", "Attendence Marked Successfully Offline!!");
-        Assert.DoesNotContain(Android.Locations.LocationManager.Registered, l => l is Attendence);
+        Assert.DoesNotContain(LocationManager.Registered, listener => listener is Attendence);
         Run("tap btnAttendence", "tap radio_Absent", "tap btn_Save");
         Until(() => Device.Top is DashboardActivity);
         Assert.Equal(1, Count("select count(*) from Tbl_EMployee_Attandance where Tbl_EMployee_Attandance_ID = 1 and Attendance_Status = '1' and Employee_ID = 11"));

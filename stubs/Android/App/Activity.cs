@@ -33,7 +33,7 @@ namespace Android.App
 
         internal Result ResultCode { get; set; } = Result.Canceled;
 
-        // True once Finish was called or the device removed this activity.
+        // True once the device has finished (removed) this activity.
         public bool IsFinishing { get; internal set; }
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
@@ -56,11 +56,7 @@ namespace Android.App
 
         public void StartActivityForResult(Intent intent, int requestCode) => Device.StartActivity(this, intent, requestCode);
 
-        public void Finish()
-        {
-            IsFinishing = true;
-            Device.Finish(this);
-        }
+        public void Finish() => Device.Finish(this);
 
         public void RunOnUiThread(Action action) => Device.RunOnUi(action);
 
