@@ -763,12 +763,12 @@ namespace QuateNo
                 cv.Put("Farmer_Connectivity", Convert.ToString(obj_AgroCustomerDTO.Farmer_Connectivity));
                 cv.Put("Approx_Turnover_In_Lacs", Convert.ToString(obj_AgroCustomerDTO.Approx_Turnover_In_Lacs));
                 cv.Put("No_Of_Associated_Retailers", Convert.ToString(obj_AgroCustomerDTO.No_Of_Associated_Retailers));
-                cv.Put("No_Of_Plots", Convert.ToInt32(obj_AgroCustomerDTO.No_Of_Plots));
+                cv.Put("No_Of_Plots", obj_AgroCustomerDTO.No_Of_Plots);
                 cv.Put("No_Of_Field", Convert.ToString(obj_AgroCustomerDTO.No_Of_Field));
                 cv.Put("Customer_Type", obj_AgroCustomerDTO.Customer_Type);
                 cv.Put("Order_In_Kg", Convert.ToString(obj_AgroCustomerDTO.Order_In_Kg));
                 cv.Put("Pack_Size", obj_AgroCustomerDTO.Pack_Size);
-                cv.Put("Created_By", Convert.ToInt32(obj_AgroCustomerDTO.Created_By));
+                cv.Put("Created_By", obj_AgroCustomerDTO.Created_By);
                 cv.Put("Taluka", obj_AgroCustomerDTO.Taluka);
                 cv.Put("Village", obj_AgroCustomerDTO.Ward);
                 cv.Put("Is_Active", 1);
@@ -884,9 +884,9 @@ namespace QuateNo
             {
                 SQLiteDatabase db = WritableDatabase;
                 ContentValues cv = new ContentValues();
-                cv.Put("Work_Date", Convert.ToString(Obj_OfficeWorkDTO.Work_Date));
-                cv.Put("Detail_Of_Work_Done", Convert.ToString(Obj_OfficeWorkDTO.Detail_Of_Work_Done));
-                cv.Put("Created_By", Convert.ToInt32(Obj_OfficeWorkDTO.Created_By));
+                cv.Put("Work_Date", Obj_OfficeWorkDTO.Work_Date);
+                cv.Put("Detail_Of_Work_Done", Obj_OfficeWorkDTO.Detail_Of_Work_Done);
+                cv.Put("Created_By", Obj_OfficeWorkDTO.Created_By);
                 cv.Put("Is_Active", 1);
                 cv.Put("is_Synced", 0);
                 cv.Put("Created_Date", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
@@ -917,10 +917,10 @@ namespace QuateNo
             {
                 SQLiteDatabase db = WritableDatabase;
                 ContentValues cv = new ContentValues();
-                cv.Put("Employee_ID", Convert.ToInt32(Obj_EmployeeAttendanceDTO.Employee_ID));
-                cv.Put("Latitude", Convert.ToString(Obj_EmployeeAttendanceDTO.Latitude));
-                cv.Put("Longitude", Convert.ToString(Obj_EmployeeAttendanceDTO.Longitude));
-                cv.Put("Attendance_Date", Convert.ToString(Obj_EmployeeAttendanceDTO.Attendance_Date));
+                cv.Put("Employee_ID", Obj_EmployeeAttendanceDTO.Employee_ID);
+                cv.Put("Latitude", Obj_EmployeeAttendanceDTO.Latitude);
+                cv.Put("Longitude", Obj_EmployeeAttendanceDTO.Longitude);
+                cv.Put("Attendance_Date", Obj_EmployeeAttendanceDTO.Attendance_Date);
                 cv.Put("Attendance_Status", Convert.ToString(Obj_EmployeeAttendanceDTO.Attendance_Status));
                 cv.Put("Is_Active", 1);
                 cv.Put("is_Synced", 0);
@@ -1145,7 +1145,7 @@ namespace QuateNo
                 T_Person_Detail_Id = cursor.GetInt(cursor.GetColumnIndex("T_Person_Detail_Id"));
                 T_Person_Login_Id = cursor.GetInt(cursor.GetColumnIndex("T_Person_Login_Id"));
                 cursor.Close();
-                return (T_Person_Detail_Id + "|" + T_Person_Login_Id).ToString();
+                return T_Person_Detail_Id + "|" + T_Person_Login_Id;
             }
             cursor?.Close();
             return "";
