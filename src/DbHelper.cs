@@ -425,15 +425,13 @@ namespace QuateNo
         public int Get_Tbl_Farmer_Check_MobileNo_dblocal(String Mobile_No)
         {
             SQLiteDatabase db = ReadableDatabase;
-            int par = Convert.ToInt16(DatabaseUtils.LongForQuery(db, "SELECT  count (Mobile_No)" + "FROM Tbl_Farmer where Mobile_No=?", new string[] { Mobile_No ?? "" }));
-            return par;
+            return Convert.ToInt16(DatabaseUtils.LongForQuery(db, "SELECT  count (Mobile_No)" + "FROM Tbl_Farmer where Mobile_No=?", new string[] { Mobile_No ?? "" }));
         }
 
         public int Get_Tbl_Agro_Customer_Check_MobileNo_dblocal(String Mobile_No)
         {
             SQLiteDatabase db = ReadableDatabase;
-            int par = Convert.ToInt16(DatabaseUtils.LongForQuery(db, "SELECT  count (Mobile_No)" + "FROM Tbl_Agro_Customer where Mobile_No=?", new string[] { Mobile_No ?? "" }));
-            return par;
+            return Convert.ToInt16(DatabaseUtils.LongForQuery(db, "SELECT  count (Mobile_No)" + "FROM Tbl_Agro_Customer where Mobile_No=?", new string[] { Mobile_No ?? "" }));
         }
 
         public ICursor Get_M_Jurisdiction(DataTable dataTable)
@@ -969,7 +967,7 @@ namespace QuateNo
                         contnt.Put("Jurisdiction_Name_Eng", dt.Rows[m]["Jurisdiction_Name_Eng"].ToString());
                         contnt.Put("Parent_Jurisdiction_Id", dt.Rows[m]["Parent_Jurisdiction_Id"].ToString());
 
-                        long cc = db.Insert("M_Jurisdiction", null, contnt);
+                        long id = db.Insert("M_Jurisdiction", null, contnt);
 
                         }
 
@@ -1116,7 +1114,7 @@ namespace QuateNo
                         contnt.Put("Person_UserName", dt.Rows[m]["Person_UserName"].ToString());
                         contnt.Put("Person_Password", Hash_Password(dt.Rows[m]["Person_Password"].ToString(), Convert.ToBase64String(System.Security.Cryptography.RandomNumberGenerator.GetBytes(16))));
 
-                        long cc = db.Insert("Tbl_Person_Login", null, contnt);
+                        long id = db.Insert("Tbl_Person_Login", null, contnt);
 
                     }
 
