@@ -331,34 +331,34 @@ namespace QuateNo
             List<tbl_AppLoginHistory> li = new List<tbl_AppLoginHistory>();
             while (cData.MoveToNext())
             {
-                tbl_AppLoginHistory obj = new tbl_AppLoginHistory();
-                obj.AppLoginHistory_Id = cData.GetInt(cData.GetColumnIndex("AppLoginHistory_Id"));
-                obj.AppLoginHistory_UserId = cData.GetInt(cData.GetColumnIndex("AppLoginHistory_UserId"));
-                obj.AppLoginHistory_AppVersion = cData.GetString(cData.GetColumnIndex("AppLoginHistory_AppVersion"));
-                obj.DeviceID = cData.GetString(cData.GetColumnIndex("DeviceID"));
-                obj.NetworkOperatorName = cData.GetString(cData.GetColumnIndex("NetworkOperatorName"));
-                obj.DeviceSoftwareVersion = cData.GetString(cData.GetColumnIndex("DeviceSoftwareVersion"));
-                obj.Line1Number = cData.GetString(cData.GetColumnIndex("Line1Number"));
-                obj.NetworkCountryIso = cData.GetString(cData.GetColumnIndex("NetworkCountryIso"));
-                obj.NetworkOperator = cData.GetString(cData.GetColumnIndex("NetworkOperator"));
-                obj.SimOperator = cData.GetString(cData.GetColumnIndex("SimOperator"));
-                obj.SimOperatorName = cData.GetString(cData.GetColumnIndex("SimOperatorName"));
-                obj.SimSerialNumber = cData.GetString(cData.GetColumnIndex("SimSerialNumber"));
-                obj.SubscriberId = cData.GetString(cData.GetColumnIndex("SubscriberId"));
-                obj.codeName = cData.GetString(cData.GetColumnIndex("codeName"));
-                obj.codeNum = cData.GetString(cData.GetColumnIndex("codeNum"));
-                obj.sdkNum = cData.GetString(cData.GetColumnIndex("sdkNum"));
-                obj.KernelVersion = cData.GetString(cData.GetColumnIndex("KernelVersion"));
-                obj.Latitude = cData.GetString(cData.GetColumnIndex("Latitude"));
-                obj.Longitude = cData.GetString(cData.GetColumnIndex("Longitude"));
-                obj.Logout_Time = cData.GetString(cData.GetColumnIndex("Logout_Time"));
-                obj.Login_Time = cData.GetString(cData.GetColumnIndex("Login_Time"));
-                obj.AddedOn = cData.GetString(cData.GetColumnIndex("AddedOn"));
-                obj.is_Synced = cData.GetInt(cData.GetColumnIndex("is_Synced"));
-                obj.Sync_Date = cData.GetString(cData.GetColumnIndex("Sync_Date"));
-                obj.SimCountryIso = cData.GetString(cData.GetColumnIndex("SimCountryIso"));
-                obj.GPSAddress = cData.GetString(cData.GetColumnIndex("GPSAddress"));
-                li.Add(obj);
+                tbl_AppLoginHistory loginHistoryObj = new tbl_AppLoginHistory();
+                loginHistoryObj.AppLoginHistory_Id = cData.GetInt(cData.GetColumnIndex("AppLoginHistory_Id"));
+                loginHistoryObj.AppLoginHistory_UserId = cData.GetInt(cData.GetColumnIndex("AppLoginHistory_UserId"));
+                loginHistoryObj.AppLoginHistory_AppVersion = cData.GetString(cData.GetColumnIndex("AppLoginHistory_AppVersion"));
+                loginHistoryObj.DeviceID = cData.GetString(cData.GetColumnIndex("DeviceID"));
+                loginHistoryObj.NetworkOperatorName = cData.GetString(cData.GetColumnIndex("NetworkOperatorName"));
+                loginHistoryObj.DeviceSoftwareVersion = cData.GetString(cData.GetColumnIndex("DeviceSoftwareVersion"));
+                loginHistoryObj.Line1Number = cData.GetString(cData.GetColumnIndex("Line1Number"));
+                loginHistoryObj.NetworkCountryIso = cData.GetString(cData.GetColumnIndex("NetworkCountryIso"));
+                loginHistoryObj.NetworkOperator = cData.GetString(cData.GetColumnIndex("NetworkOperator"));
+                loginHistoryObj.SimOperator = cData.GetString(cData.GetColumnIndex("SimOperator"));
+                loginHistoryObj.SimOperatorName = cData.GetString(cData.GetColumnIndex("SimOperatorName"));
+                loginHistoryObj.SimSerialNumber = cData.GetString(cData.GetColumnIndex("SimSerialNumber"));
+                loginHistoryObj.SubscriberId = cData.GetString(cData.GetColumnIndex("SubscriberId"));
+                loginHistoryObj.codeName = cData.GetString(cData.GetColumnIndex("codeName"));
+                loginHistoryObj.codeNum = cData.GetString(cData.GetColumnIndex("codeNum"));
+                loginHistoryObj.sdkNum = cData.GetString(cData.GetColumnIndex("sdkNum"));
+                loginHistoryObj.KernelVersion = cData.GetString(cData.GetColumnIndex("KernelVersion"));
+                loginHistoryObj.Latitude = cData.GetString(cData.GetColumnIndex("Latitude"));
+                loginHistoryObj.Longitude = cData.GetString(cData.GetColumnIndex("Longitude"));
+                loginHistoryObj.Logout_Time = cData.GetString(cData.GetColumnIndex("Logout_Time"));
+                loginHistoryObj.Login_Time = cData.GetString(cData.GetColumnIndex("Login_Time"));
+                loginHistoryObj.AddedOn = cData.GetString(cData.GetColumnIndex("AddedOn"));
+                loginHistoryObj.is_Synced = cData.GetInt(cData.GetColumnIndex("is_Synced"));
+                loginHistoryObj.Sync_Date = cData.GetString(cData.GetColumnIndex("Sync_Date"));
+                loginHistoryObj.SimCountryIso = cData.GetString(cData.GetColumnIndex("SimCountryIso"));
+                loginHistoryObj.GPSAddress = cData.GetString(cData.GetColumnIndex("GPSAddress"));
+                li.Add(loginHistoryObj);
             }
             return li;
         }
@@ -370,15 +370,15 @@ namespace QuateNo
         {
             try
             {
-                var addressStr = geocoder.GetFromLocation(latitude, longitude, 1);
-                var addr = addressStr[0].GetAddressLine(0);      // If any additional address line present than only, check with max available address lines by getMaxAddressLineIndex()
+                var addresses = geocoder.GetFromLocation(latitude, longitude, 1);
+                var addr = addresses[0].GetAddressLine(0);      // If any additional address line present than only, check with max available address lines by getMaxAddressLineIndex()
 
-                var subLocality = addressStr[0].SubLocality;
-                var city = addressStr[0].Locality;
-                var state = addressStr[0].AdminArea;
-                var country = addressStr[0].CountryName;
-                var postalCode = addressStr[0].PostalCode;
-                var knownName = addressStr[0].Premises;
+                var subLocality = addresses[0].SubLocality;
+                var city = addresses[0].Locality;
+                var state = addresses[0].AdminArea;
+                var country = addresses[0].CountryName;
+                var postalCode = addresses[0].PostalCode;
+                var knownName = addresses[0].Premises;
 
                 return addr;
             }
@@ -390,14 +390,14 @@ namespace QuateNo
 
          public static CreateFormerDTO Assing_File_Bytes_Upload_To_FTP(CreateFormerDTO obj_CreateFormerDTO, bool is_Pic_Upload)
         {
-            Java.IO.File f8 = null;
+            Java.IO.File imageFile1 = null;
             byte[] bFile1;
             try
             {
                 if (obj_CreateFormerDTO.Image_Name1 != null)
                 {
-                    f8 = new Java.IO.File(obj_CreateFormerDTO.Image_Name1);
-                    if (f8 != null && f8.Exists())
+                    imageFile1 = new Java.IO.File(obj_CreateFormerDTO.Image_Name1);
+                    if (imageFile1 != null && imageFile1.Exists())
                         bFile1 = System.IO.File.ReadAllBytes(obj_CreateFormerDTO.Image_Name1);
                     else
                         bFile1 = null;
