@@ -350,8 +350,8 @@ namespace QuateNo
             _player = MediaPlayer.Create(this, Resource.Raw.selection);
             _player.Start();
 
-            Intent myintent1 = new Intent(this, typeof(ReportFarmer));
-            StartActivity(myintent1);
+            Intent intent = new Intent(this, typeof(ReportFarmer));
+            StartActivity(intent);
         }
         /// <summary>
         /// Asks the user to turn GPS on if it is missing or off, then subscribes this activity to
@@ -368,21 +368,21 @@ namespace QuateNo
                 RunOnUiThread(() =>
                 {
                     Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
-                    Android.App.AlertDialog alert11 = alert.Create();
-                    alert11.SetTitle("Internet");
-                    alert11.SetMessage("Please Switch On Your GPS!!");
-                    alert11.SetButton("OK", (s, ev) =>
+                    Android.App.AlertDialog alertDialog = alert.Create();
+                    alertDialog.SetTitle("Internet");
+                    alertDialog.SetMessage("Please Switch On Your GPS!!");
+                    alertDialog.SetButton("OK", (s, ev) =>
                     {
                         Intent intent = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
                         // Opens the system location settings. Coming back from that screen
                         // triggers OnActivityResult as well.
                         StartActivityForResult(intent, 0);
                     });
-                    alert11.SetButton2("Cancel", (s, ev) =>
+                    alertDialog.SetButton2("Cancel", (s, ev) =>
                     {
                         Toast.MakeText(this, "Please Switch On Your GPS!!", ToastLength.Short).Show();
                     });
-                    alert11.Show();
+                    alertDialog.Show();
                 });
             }
             // Initialize the location manager
@@ -860,12 +860,12 @@ namespace QuateNo
                 {
                     obj_stateDTO = new List<JurisdictionDTO>();
 
-                    ICursor d = dbVals.Get_Jurisdiction_State();
-                    while (d.MoveToNext())
+                    ICursor cursor = dbVals.Get_Jurisdiction_State();
+                    while (cursor.MoveToNext())
                     {
-                        obj_stateDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = d.GetInt(d.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = d.GetString(d.GetColumnIndex("Jurisdiction_Name_Eng")) });
+                        obj_stateDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = cursor.GetInt(cursor.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = cursor.GetString(cursor.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
-                    d.Close();
+                    cursor.Close();
                 }
                 catch (WebException)
                 {
@@ -901,12 +901,12 @@ namespace QuateNo
                 {
                     obj_FormerTypeDTO = new List<CreateFormerDTO>();
 
-                    ICursor d = dbVals.Get_Farmer_Type();
-                    while (d.MoveToNext())
+                    ICursor cursor = dbVals.Get_Farmer_Type();
+                    while (cursor.MoveToNext())
                     {
-                        obj_FormerTypeDTO.Add(new CreateFormerDTO { M_Farmer_Type_Id = d.GetInt(d.GetColumnIndex("M_Farmer_Type_Id")), Farmer_Type = d.GetString(d.GetColumnIndex("Farmer_Type")) });
+                        obj_FormerTypeDTO.Add(new CreateFormerDTO { M_Farmer_Type_Id = cursor.GetInt(cursor.GetColumnIndex("M_Farmer_Type_Id")), Farmer_Type = cursor.GetString(cursor.GetColumnIndex("Farmer_Type")) });
                     }
-                    d.Close();
+                    cursor.Close();
                 }
                 catch (WebException)
                 {
@@ -942,12 +942,12 @@ namespace QuateNo
                 {
                     obj_IrrigationDTO = new List<IrrigationDTO>();
 
-                    ICursor d = dbVals.Get_Irrigation_Type();
-                    while (d.MoveToNext())
+                    ICursor cursor = dbVals.Get_Irrigation_Type();
+                    while (cursor.MoveToNext())
                     {
-                        obj_IrrigationDTO.Add(new IrrigationDTO { M_Irrigation_Type_Id = d.GetInt(d.GetColumnIndex("M_Irrigation_Type_Id")), Irrigation_Type = d.GetString(d.GetColumnIndex("Irrigation_Type")) });
+                        obj_IrrigationDTO.Add(new IrrigationDTO { M_Irrigation_Type_Id = cursor.GetInt(cursor.GetColumnIndex("M_Irrigation_Type_Id")), Irrigation_Type = cursor.GetString(cursor.GetColumnIndex("Irrigation_Type")) });
                     }
-                    d.Close();
+                    cursor.Close();
                 }
                 catch (WebException)
                 {
@@ -983,12 +983,12 @@ namespace QuateNo
                 {
                     obj_selectCropDTO = new List<CropDTO>();
 
-                    ICursor d = dbVals.Get_Crop_Type();
-                    while (d.MoveToNext())
+                    ICursor cursor = dbVals.Get_Crop_Type();
+                    while (cursor.MoveToNext())
                     {
-                        obj_selectCropDTO.Add(new CropDTO { M_Crop_Id = d.GetInt(d.GetColumnIndex("M_Crop_Id")), Crop_Name = d.GetString(d.GetColumnIndex("Crop_Name")) });
+                        obj_selectCropDTO.Add(new CropDTO { M_Crop_Id = cursor.GetInt(cursor.GetColumnIndex("M_Crop_Id")), Crop_Name = cursor.GetString(cursor.GetColumnIndex("Crop_Name")) });
                     }
-                    d.Close();
+                    cursor.Close();
                 }
                 catch (WebException)
                 {
@@ -1042,12 +1042,12 @@ namespace QuateNo
                 {
                     obj_stateDTO = new List<JurisdictionDTO>();
 
-                    ICursor d = dbVals.Get_Jurisdiction_State();
-                    while (d.MoveToNext())
+                    ICursor cursor = dbVals.Get_Jurisdiction_State();
+                    while (cursor.MoveToNext())
                     {
-                        obj_stateDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = d.GetInt(d.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = d.GetString(d.GetColumnIndex("Jurisdiction_Name_Eng")) });
+                        obj_stateDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = cursor.GetInt(cursor.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = cursor.GetString(cursor.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
-                    d.Close();
+                    cursor.Close();
                 }
                 catch (WebException)
                 {
@@ -1122,12 +1122,12 @@ namespace QuateNo
                 {
                     obj_districtDTO = new List<JurisdictionDTO>();
 
-                    ICursor d = dbVals.Get_Jurisdiction_District(_stateid);
-                    while (d.MoveToNext())
+                    ICursor cursor = dbVals.Get_Jurisdiction_District(_stateid);
+                    while (cursor.MoveToNext())
                     {
-                        obj_districtDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = d.GetInt(d.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = d.GetString(d.GetColumnIndex("Jurisdiction_Name_Eng")) });
+                        obj_districtDTO.Add(new JurisdictionDTO { M_Jurisdiction_Id = cursor.GetInt(cursor.GetColumnIndex("M_Jurisdiction_Id")), Jurisdiction_Name_Eng = cursor.GetString(cursor.GetColumnIndex("Jurisdiction_Name_Eng")) });
                     }
-                    d.Close();
+                    cursor.Close();
                 }
                 catch (WebException)
                 {
