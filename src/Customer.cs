@@ -606,7 +606,7 @@ namespace QuateNo
         /// </summary>
         private void get_Location()
         {
-            locMgr = GetSystemService("location") as LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as LocationManager;
 
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
@@ -631,7 +631,7 @@ namespace QuateNo
 
             var telephonyManager = (TelephonyManager)this.GetSystemService(Context.TelephonyService);
 
-            locMgr = GetSystemService("location") as LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as LocationManager;
 
             if (locMgr.AllProviders.Contains(LocationManager.GpsProvider) && locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
