@@ -259,13 +259,13 @@ namespace QuateNo
                 // database.
                 if (DetectNetwork())
                 {
-                    Boolean n_Value = true;
+                    Boolean resultSpecified = true;
                     int ret_val = -1;
-                    string Json_submgafromListfin_Summary1 = JsonConvert.SerializeObject(obj_OfficeWorkDTO);
+                    string officeWorkJson = JsonConvert.SerializeObject(obj_OfficeWorkDTO);
                     PRINELIA_App_Service.Service objService = new PRINELIA_App_Service.Service();
                     try
                     {
-                        objService.SaveOfficeWork(Json_submgafromListfin_Summary1, out ret_val, out n_Value);
+                        objService.SaveOfficeWork(officeWorkJson, out ret_val, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
@@ -300,8 +300,8 @@ namespace QuateNo
                 }
                 else
                 {
-                    DbHelper objCDH = new DbHelper(this);
-                    if (objCDH.Sve_M_Office_Work(obj_OfficeWorkDTO))
+                    DbHelper db = new DbHelper(this);
+                    if (db.Sve_M_Office_Work(obj_OfficeWorkDTO))
                     {
 
                         RunOnUiThread(() => { progressDialog.Dismiss(); });
