@@ -120,7 +120,7 @@ namespace QuateNo
         {
             // Prompts the user to turn GPS on when it is missing or off. The dialog does not wait,
             // so the provider checks below run at once, with the settings as they are now.
-            locMgr = GetSystemService("location") as LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as LocationManager;
 
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
@@ -145,7 +145,7 @@ namespace QuateNo
 
             TelephonyManager tm = (TelephonyManager)GetSystemService(Context.TelephonyService);
 
-            locMgr = GetSystemService("location") as LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as LocationManager;
 
             if (locMgr.AllProviders.Contains(LocationManager.GpsProvider) && locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
