@@ -477,14 +477,14 @@ namespace QuateNo
                 // connection.
                 if (DetectNetwork())
                 {
-                    bool IsMainTainHistory = true;
+                    bool resultSpecified = true;
                     int Result = -1;
                     // The whole DTO goes to the service as one JSON string.
                     string RequestString = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Meeting);
                     PRINELIA_App_Service.Service Service = new PRINELIA_App_Service.Service();
                     try
                     {
-                        Service.SaveMeetings(RequestString, out Result, out IsMainTainHistory);
+                        Service.SaveMeetings(RequestString, out Result, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
