@@ -202,7 +202,7 @@ namespace QuateNo
                 dialog.Show();
             }
 
-            var deviceId = (TelephonyManager)GetSystemService(Context.TelephonyService);
+            var telephonyManager = (TelephonyManager)GetSystemService(Context.TelephonyService);
 
             locMgr = GetSystemService(Context.LocationService) as LocationManager;
             if (locMgr.AllProviders.Contains(LocationManager.GpsProvider) && locMgr.IsProviderEnabled(LocationManager.GpsProvider))
@@ -497,20 +497,20 @@ namespace QuateNo
                         DbHelper db = new DbHelper(this);
                         Obj_FollowUp_Detail = new List<FollowUpDTO>();
 
-                        var _SMSData = db.Get_Tbl_Farmer_Detail_db_local(_MobileNo);
+                        var _FarmerDetail = db.Get_Tbl_Farmer_Detail_db_local(_MobileNo);
                         // In offline mode, rows come from the locally stored farmer table, keyed
                         // by the entered mobile number.
-                        while (_SMSData.MoveToNext())
+                        while (_FarmerDetail.MoveToNext())
                         {
                             Obj_FollowUp_Detail.Add(new FollowUpDTO
                             {
-                                Tbl_Farmer_Id = _SMSData.GetInt(_SMSData.GetColumnIndex("Tbl_Farmer_Id")),
-                                Farmer_Name = _SMSData.GetString(_SMSData.GetColumnIndex("Farmer_Name")),
-                                Mobile_No = _SMSData.GetString(_SMSData.GetColumnIndex("Mobile_No")),
-                                Village = _SMSData.GetString(_SMSData.GetColumnIndex("Village")),
-                                taluka = _SMSData.GetString(_SMSData.GetColumnIndex("taluka")),
-                                State_Name = _SMSData.GetString(_SMSData.GetColumnIndex("State_Name")),
-                                District_Name = _SMSData.GetString(_SMSData.GetColumnIndex("District_Name"))
+                                Tbl_Farmer_Id = _FarmerDetail.GetInt(_FarmerDetail.GetColumnIndex("Tbl_Farmer_Id")),
+                                Farmer_Name = _FarmerDetail.GetString(_FarmerDetail.GetColumnIndex("Farmer_Name")),
+                                Mobile_No = _FarmerDetail.GetString(_FarmerDetail.GetColumnIndex("Mobile_No")),
+                                Village = _FarmerDetail.GetString(_FarmerDetail.GetColumnIndex("Village")),
+                                taluka = _FarmerDetail.GetString(_FarmerDetail.GetColumnIndex("taluka")),
+                                State_Name = _FarmerDetail.GetString(_FarmerDetail.GetColumnIndex("State_Name")),
+                                District_Name = _FarmerDetail.GetString(_FarmerDetail.GetColumnIndex("District_Name"))
                             });
                         }
 
@@ -519,7 +519,7 @@ namespace QuateNo
                             progressDialog.Hide();
                         });
 
-                        _SMSData.Close();
+                        _FarmerDetail.Close();
                     }
                     catch (System.Net.WebException)
                     {
@@ -734,7 +734,7 @@ namespace QuateNo
             {
                 DbHelper db = new DbHelper(this);
 
-                string datasaveonline = "";
+                string loadStatus = "";
 
                 List<string> strlstGermination = new List<string>();
                 // The placeholder must stay at index 0. Every rating ItemSelected handler
@@ -789,7 +789,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstVegetable = new List<string>();
                 strlstVegetable.Add("----Select----");
@@ -842,7 +842,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstFlowring = new List<string>();
                 strlstFlowring.Add("----Select----");
@@ -894,7 +894,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstYield = new List<string>();
                 strlstYield.Add("----Select----");
@@ -916,13 +916,13 @@ namespace QuateNo
                 }
                 catch (System.Net.WebException)
                 {
-                    datasaveonline = null;
+                    loadStatus = null;
                 }
 
-                // For the yield list, success is tracked through datasaveonline instead of the
+                // For the yield list, success is tracked through loadStatus instead of the
                 // list field. It is reset to "" before each block and set to null only in the
                 // catch.
-                if (datasaveonline != null)
+                if (loadStatus != null)
                 {
                     this.RunOnUiThread(() =>
                     {
@@ -949,7 +949,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstRoot = new List<string>();
                 strlstRoot.Add("----Select----");
@@ -1001,7 +1001,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstIrrigation = new List<string>();
                 strlstIrrigation.Add("----Select----");
@@ -1055,7 +1055,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstPesticide = new List<string>();
                 strlstPesticide.Add("----Select----");
@@ -1107,7 +1107,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstLabor = new List<string>();
                 strlstLabor.Add("----Select----");
@@ -1160,7 +1160,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstStem = new List<string>();
                 strlstStem.Add("----Select----");
@@ -1212,7 +1212,7 @@ namespace QuateNo
                 }
 
 
-                datasaveonline = "";
+                loadStatus = "";
 
                 List<string> strlstQualityTest = new List<string>();
                 strlstQualityTest.Add("----Select----");
@@ -1585,7 +1585,7 @@ namespace QuateNo
             {
                 if (DetectNetwork())
                 {
-                    bool datasaveonline = true;
+                    bool resultSpecified = true;
                     int result1 = -1;
 
                     // The whole DTO is sent to the service as one JSON string.
@@ -1597,7 +1597,7 @@ namespace QuateNo
                     // unspecified error.
                     try
                     {
-                        ws.InsertFarmerDemoFollowUp(obj_FollowUpItemsData, out result1, out datasaveonline);
+                        ws.InsertFarmerDemoFollowUp(obj_FollowUpItemsData, out result1, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
