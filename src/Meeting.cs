@@ -120,7 +120,7 @@ namespace QuateNo
         {
             // Prompts the user to turn GPS on when it is missing or off. The dialog does not wait,
             // so the provider checks below run at once, with the settings as they are now.
-            locMgr = GetSystemService("location") as LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as LocationManager;
 
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
@@ -145,7 +145,7 @@ namespace QuateNo
 
             TelephonyManager tm = (TelephonyManager)GetSystemService(Context.TelephonyService);
 
-            locMgr = GetSystemService("location") as LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as LocationManager;
 
             if (locMgr.AllProviders.Contains(LocationManager.GpsProvider) && locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
@@ -477,14 +477,14 @@ namespace QuateNo
                 // connection.
                 if (DetectNetwork())
                 {
-                    bool IsMainTainHistory = true;
+                    bool resultSpecified = true;
                     int Result = -1;
                     // The whole DTO goes to the service as one JSON string.
                     string RequestString = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Meeting);
                     PRINELIA_App_Service.Service Service = new PRINELIA_App_Service.Service();
                     try
                     {
-                        Service.SaveMeetings(RequestString, out Result, out IsMainTainHistory);
+                        Service.SaveMeetings(RequestString, out Result, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
