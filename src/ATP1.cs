@@ -306,18 +306,18 @@ namespace QuateNo
             {
                 lbl_DeviationalComment.Visibility = ViewStates.Visible;
                 lbl_DeviationalComment.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_DeviationalComment as TextView).Hint = "";
+                txt_DeviationalComment.Hint = "";
             }
             else
             {
                 // An empty field gets its hint back so the prompt shows again in place of the
                 // label.
-                if ((txt_DeviationalComment as TextView).Text == "" || (txt_DeviationalComment as TextView).Text == null)
+                if (txt_DeviationalComment.Text == "" || txt_DeviationalComment.Text == null)
                 {
                     lbl_DeviationalComment.Visibility = ViewStates.Invisible;
-                    (txt_DeviationalComment as TextView).Hint = "Reason for Deviation";
+                    txt_DeviationalComment.Hint = "Reason for Deviation";
                 }
-                else if ((txt_DeviationalComment as TextView).Text != "" || (txt_DeviationalComment as TextView).Text != null)
+                else if (txt_DeviationalComment.Text != "" || txt_DeviationalComment.Text != null)
                 {
                     // The label stays visible in grey because the field holds a value.
                     lbl_DeviationalComment.SetTextColor(Color.ParseColor("#6d6969"));
@@ -333,7 +333,7 @@ namespace QuateNo
         {
             lbl_DeviationalComment.Visibility = ViewStates.Visible;
             lbl_DeviationalComment.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_DeviationalComment as TextView).Hint = "";
+            txt_DeviationalComment.Hint = "";
         }
 
         private void Txt_Officialkm_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -342,16 +342,16 @@ namespace QuateNo
             {
                 lbl_Officialkm.Visibility = ViewStates.Visible;
                 lbl_Officialkm.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_Officialkm as TextView).Hint = "";
+                txt_Officialkm.Hint = "";
             }
             else
             {
-                if ((txt_Officialkm as TextView).Text == "" || (txt_Officialkm as TextView).Text == null)
+                if (txt_Officialkm.Text == "" || txt_Officialkm.Text == null)
                 {
                     lbl_Officialkm.Visibility = ViewStates.Invisible;
-                    (txt_Officialkm as TextView).Hint = "Official km";
+                    txt_Officialkm.Hint = "Official km";
                 }
-                else if ((txt_Officialkm as TextView).Text != "" || (txt_Officialkm as TextView).Text != null)
+                else if (txt_Officialkm.Text != "" || txt_Officialkm.Text != null)
                 {
                     lbl_Officialkm.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -362,7 +362,7 @@ namespace QuateNo
         {
             lbl_Officialkm.Visibility = ViewStates.Visible;
             lbl_Officialkm.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_Officialkm as TextView).Hint = "";
+            txt_Officialkm.Hint = "";
         }
 
         private void Txt_Personalkm_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -371,16 +371,16 @@ namespace QuateNo
             {
                 lbl_Personalkm.Visibility = ViewStates.Visible;
                 lbl_Personalkm.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_Personalkm as TextView).Hint = "";
+                txt_Personalkm.Hint = "";
             }
             else
             {
-                if ((txt_Personalkm as TextView).Text == "" || (txt_Personalkm as TextView).Text == null)
+                if (txt_Personalkm.Text == "" || txt_Personalkm.Text == null)
                 {
                     lbl_Personalkm.Visibility = ViewStates.Invisible;
-                    (txt_Personalkm as TextView).Hint = "Personal km";
+                    txt_Personalkm.Hint = "Personal km";
                 }
-                else if ((txt_Personalkm as TextView).Text != "" || (txt_Personalkm as TextView).Text != null)
+                else if (txt_Personalkm.Text != "" || txt_Personalkm.Text != null)
                 {
                     lbl_Personalkm.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -391,7 +391,7 @@ namespace QuateNo
         {
             lbl_Personalkm.Visibility = ViewStates.Visible;
             lbl_Personalkm.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_Personalkm as TextView).Hint = "";
+            txt_Personalkm.Hint = "";
         }
 
         private void Txt_Closekm_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -400,16 +400,16 @@ namespace QuateNo
             {
                 lbl_Closekm.Visibility = ViewStates.Visible;
                 lbl_Closekm.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_Closekm as TextView).Hint = "";
+                txt_Closekm.Hint = "";
             }
             else
             {
-                if ((txt_Closekm as TextView).Text == "" || (txt_Closekm as TextView).Text == null)
+                if (txt_Closekm.Text == "" || txt_Closekm.Text == null)
                 {
                     lbl_Closekm.Visibility = ViewStates.Invisible;
-                    (txt_Closekm as TextView).Hint = "Close km";
+                    txt_Closekm.Hint = "Close km";
                 }
-                else if ((txt_Closekm as TextView).Text != "" || (txt_Closekm as TextView).Text != null)
+                else if (txt_Closekm.Text != "" || txt_Closekm.Text != null)
                 {
                     lbl_Closekm.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -420,7 +420,7 @@ namespace QuateNo
         {
             lbl_Closekm.Visibility = ViewStates.Visible;
             lbl_Closekm.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_Closekm as TextView).Hint = "";
+            txt_Closekm.Hint = "";
         }
 
         private void Txt_Openkm_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -429,16 +429,16 @@ namespace QuateNo
             {
                 lbl_Openkm.Visibility = ViewStates.Visible;
                 lbl_Openkm.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_Openkm as TextView).Hint = "";
+                txt_Openkm.Hint = "";
             }
             else
             {
-                if ((txt_Openkm as TextView).Text == "" || (txt_Openkm as TextView).Text == null)
+                if (txt_Openkm.Text == "" || txt_Openkm.Text == null)
                 {
                     lbl_Openkm.Visibility = ViewStates.Invisible;
-                    (txt_Openkm as TextView).Hint = "Open km";
+                    txt_Openkm.Hint = "Open km";
                 }
-                else if ((txt_Openkm as TextView).Text != "" || (txt_Openkm as TextView).Text != null)
+                else if (txt_Openkm.Text != "" || txt_Openkm.Text != null)
                 {
                     lbl_Openkm.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -449,7 +449,7 @@ namespace QuateNo
         {
             lbl_Openkm.Visibility = ViewStates.Visible;
             lbl_Openkm.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_Openkm as TextView).Hint = "";
+            txt_Openkm.Hint = "";
         }
 
         private void Txt_NightStay_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -458,16 +458,16 @@ namespace QuateNo
             {
                 lbl_NightStay.Visibility = ViewStates.Visible;
                 lbl_NightStay.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_NightStay as TextView).Hint = "";
+                txt_NightStay.Hint = "";
             }
             else
             {
-                if ((txt_NightStay as TextView).Text == "" || (txt_NightStay as TextView).Text == null)
+                if (txt_NightStay.Text == "" || txt_NightStay.Text == null)
                 {
                     lbl_NightStay.Visibility = ViewStates.Invisible;
-                    (txt_NightStay as TextView).Hint = "No of day(s) for Night Stay";
+                    txt_NightStay.Hint = "No of day(s) for Night Stay";
                 }
-                else if ((txt_NightStay as TextView).Text != "" || (txt_NightStay as TextView).Text != null)
+                else if (txt_NightStay.Text != "" || txt_NightStay.Text != null)
                 {
                     lbl_NightStay.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -478,7 +478,7 @@ namespace QuateNo
         {
             lbl_NightStay.Visibility = ViewStates.Visible;
             lbl_NightStay.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_NightStay as TextView).Hint = "";
+            txt_NightStay.Hint = "";
         }
 
         private void Txt_RetailerMeeting_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -487,16 +487,16 @@ namespace QuateNo
             {
                 lbl_RetailerMeeting.Visibility = ViewStates.Visible;
                 lbl_RetailerMeeting.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_RetailerMeeting as TextView).Hint = "";
+                txt_RetailerMeeting.Hint = "";
             }
             else
             {
-                if ((txt_RetailerMeeting as TextView).Text == "" || (txt_RetailerMeeting as TextView).Text == null)
+                if (txt_RetailerMeeting.Text == "" || txt_RetailerMeeting.Text == null)
                 {
                     lbl_RetailerMeeting.Visibility = ViewStates.Invisible;
-                    (txt_RetailerMeeting as TextView).Hint = "No of Retailers Meeting";
+                    txt_RetailerMeeting.Hint = "No of Retailers Meeting";
                 }
-                else if ((txt_RetailerMeeting as TextView).Text != "" || (txt_RetailerMeeting as TextView).Text != null)
+                else if (txt_RetailerMeeting.Text != "" || txt_RetailerMeeting.Text != null)
                 {
                     lbl_RetailerMeeting.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -507,7 +507,7 @@ namespace QuateNo
         {
             lbl_RetailerMeeting.Visibility = ViewStates.Visible;
             lbl_RetailerMeeting.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_RetailerMeeting as TextView).Hint = "";
+            txt_RetailerMeeting.Hint = "";
         }
 
         private void Txt_FarmerMeeting_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -516,16 +516,16 @@ namespace QuateNo
             {
                 lbl_FarmerMeeting.Visibility = ViewStates.Visible;
                 lbl_FarmerMeeting.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_FarmerMeeting as TextView).Hint = "";
+                txt_FarmerMeeting.Hint = "";
             }
             else
             {
-                if ((txt_FarmerMeeting as TextView).Text == "" || (txt_FarmerMeeting as TextView).Text == null)
+                if (txt_FarmerMeeting.Text == "" || txt_FarmerMeeting.Text == null)
                 {
                     lbl_FarmerMeeting.Visibility = ViewStates.Invisible;
-                    (txt_FarmerMeeting as TextView).Hint = "No of Farmers Meeting";
+                    txt_FarmerMeeting.Hint = "No of Farmers Meeting";
                 }
-                else if ((txt_FarmerMeeting as TextView).Text != "" || (txt_FarmerMeeting as TextView).Text != null)
+                else if (txt_FarmerMeeting.Text != "" || txt_FarmerMeeting.Text != null)
                 {
                     lbl_FarmerMeeting.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -536,7 +536,7 @@ namespace QuateNo
         {
             lbl_FarmerMeeting.Visibility = ViewStates.Visible;
             lbl_FarmerMeeting.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_FarmerMeeting as TextView).Hint = "";
+            txt_FarmerMeeting.Hint = "";
         }
 
         private void Txt_FollowUp_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -545,16 +545,16 @@ namespace QuateNo
             {
                 lbl_FollowUp.Visibility = ViewStates.Visible;
                 lbl_FollowUp.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_FollowUp as TextView).Hint = "";
+                txt_FollowUp.Hint = "";
             }
             else
             {
-                if ((txt_FollowUp as TextView).Text == "" || (txt_FollowUp as TextView).Text == null)
+                if (txt_FollowUp.Text == "" || txt_FollowUp.Text == null)
                 {
                     lbl_FollowUp.Visibility = ViewStates.Invisible;
-                    (txt_FollowUp as TextView).Hint = "No of Demo Follow Up";
+                    txt_FollowUp.Hint = "No of Demo Follow Up";
                 }
-                else if ((txt_FollowUp as TextView).Text != "" || (txt_FollowUp as TextView).Text != null)
+                else if (txt_FollowUp.Text != "" || txt_FollowUp.Text != null)
                 {
                     lbl_FollowUp.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -565,7 +565,7 @@ namespace QuateNo
         {
             lbl_FollowUp.Visibility = ViewStates.Visible;
             lbl_FollowUp.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_FollowUp as TextView).Hint = "";
+            txt_FollowUp.Hint = "";
         }
 
         private void Lbl_Retailer_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -574,16 +574,16 @@ namespace QuateNo
             {
                 lbl_Retailer.Visibility = ViewStates.Visible;
                 lbl_Retailer.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_Retailer as TextView).Hint = "";
+                txt_Retailer.Hint = "";
             }
             else
             {
-                if ((txt_Retailer as TextView).Text == "" || (txt_Retailer as TextView).Text == null)
+                if (txt_Retailer.Text == "" || txt_Retailer.Text == null)
                 {
                     lbl_Retailer.Visibility = ViewStates.Invisible;
-                    (txt_Retailer as TextView).Hint = "No of Retailer";
+                    txt_Retailer.Hint = "No of Retailer";
                 }
-                else if ((txt_Retailer as TextView).Text != "" || (txt_Retailer as TextView).Text != null)
+                else if (txt_Retailer.Text != "" || txt_Retailer.Text != null)
                 {
                     lbl_Retailer.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -594,7 +594,7 @@ namespace QuateNo
         {
             lbl_Retailer.Visibility = ViewStates.Visible;
             lbl_Retailer.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_Retailer as TextView).Hint = "";
+            txt_Retailer.Hint = "";
         }
 
         private void Txt_Distributor_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -603,16 +603,16 @@ namespace QuateNo
             {
                 lbl_Distributor.Visibility = ViewStates.Visible;
                 lbl_Distributor.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_Distributor as TextView).Hint = "";
+                txt_Distributor.Hint = "";
             }
             else
             {
-                if ((txt_Distributor as TextView).Text == "" || (txt_Distributor as TextView).Text == null)
+                if (txt_Distributor.Text == "" || txt_Distributor.Text == null)
                 {
                     lbl_Distributor.Visibility = ViewStates.Invisible;
-                    (txt_Distributor as TextView).Hint = "No of Distributor";
+                    txt_Distributor.Hint = "No of Distributor";
                 }
-                else if ((txt_Distributor as TextView).Text != "" || (txt_Distributor as TextView).Text != null)
+                else if (txt_Distributor.Text != "" || txt_Distributor.Text != null)
                 {
                     lbl_Distributor.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -623,7 +623,7 @@ namespace QuateNo
         {
             lbl_Distributor.Visibility = ViewStates.Visible;
             lbl_Distributor.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_Distributor as TextView).Hint = "";
+            txt_Distributor.Hint = "";
         }
 
         private void Txt_CallPoints_FocusChange(object sender, View.FocusChangeEventArgs e)
@@ -632,16 +632,16 @@ namespace QuateNo
             {
                 lbl_CallPoints.Visibility = ViewStates.Visible;
                 lbl_CallPoints.SetTextColor(Color.ParseColor("#01b9f5"));
-                (txt_CallPoints as TextView).Hint = "";
+                txt_CallPoints.Hint = "";
             }
             else
             {
-                if ((txt_CallPoints as TextView).Text == "" || (txt_CallPoints as TextView).Text == null)
+                if (txt_CallPoints.Text == "" || txt_CallPoints.Text == null)
                 {
                     lbl_CallPoints.Visibility = ViewStates.Invisible;
-                    (txt_CallPoints as TextView).Hint = "Call Points";
+                    txt_CallPoints.Hint = "Call Points";
                 }
-                else if ((txt_CallPoints as TextView).Text != "" || (txt_CallPoints as TextView).Text != null)
+                else if (txt_CallPoints.Text != "" || txt_CallPoints.Text != null)
                 {
                     lbl_CallPoints.SetTextColor(Color.ParseColor("#6d6969"));
                 }
@@ -652,7 +652,7 @@ namespace QuateNo
         {
             lbl_CallPoints.Visibility = ViewStates.Visible;
             lbl_CallPoints.SetTextColor(Color.ParseColor("#01b9f5"));
-            (txt_CallPoints as TextView).Hint = "";
+            txt_CallPoints.Hint = "";
         }
         /// <summary>
         /// Only Call Points and the Planned or Deviational choice are required. Every other field
