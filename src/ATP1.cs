@@ -167,8 +167,8 @@ namespace QuateNo
             txt_Distributor.Click += Txt_Distributor_Click;
             txt_Distributor.FocusChange += Txt_Distributor_FocusChange;
 
-            txt_Retailer.Click += Lbl_Retailer_Click;
-            txt_Retailer.FocusChange += Lbl_Retailer_FocusChange;
+            txt_Retailer.Click += Txt_Retailer_Click;
+            txt_Retailer.FocusChange += Txt_Retailer_FocusChange;
 
             txt_FollowUp.Click += Txt_FollowUp_Click;
             txt_FollowUp.FocusChange += Txt_FollowUp_FocusChange;
@@ -568,7 +568,7 @@ namespace QuateNo
             txt_FollowUp.Hint = "";
         }
 
-        private void Lbl_Retailer_FocusChange(object sender, View.FocusChangeEventArgs e)
+        private void Txt_Retailer_FocusChange(object sender, View.FocusChangeEventArgs e)
         {
             if (e.HasFocus)
             {
@@ -590,7 +590,7 @@ namespace QuateNo
             }
         }
 
-        private void Lbl_Retailer_Click(object sender, EventArgs e)
+        private void Txt_Retailer_Click(object sender, EventArgs e)
         {
             lbl_Retailer.Visibility = ViewStates.Visible;
             lbl_Retailer.SetTextColor(Color.ParseColor("#01b9f5"));
@@ -746,12 +746,12 @@ namespace QuateNo
                     {
                         // A result of -1 means a failed call, a positive result means success, and
                         // anything else, such as 0, counts as an unspecified error.
-                        Boolean isConnected = true; int result = -1;
+                        Boolean resultSpecified = true; int result = -1;
                         Service service = new Service();
                         // The whole DTO is serialised to JSON and sent as one string.
                         String JSON_Value = JsonConvert.SerializeObject(obj_ATPDTO);
                         // A failed call (no network, service down) counts as -1 too.
-                        try { service.SaveATP(JSON_Value, out result, out isConnected); }
+                        try { service.SaveATP(JSON_Value, out result, out resultSpecified); }
                         catch (System.Net.WebException) { result = -1; }
                         if (result == -1) //Error
                         {
@@ -763,13 +763,13 @@ namespace QuateNo
                         else if (result > 0) // Success
                         {
                             RunOnUiThread(() => progress.Hide());
-                            Intent j = new Intent(this, typeof(DashboardActivity));
+                            Intent intent = new Intent(this, typeof(DashboardActivity));
                             // ClearTop returns to an existing dashboard instance instead of
                             // stacking a new one. Finish then removes this screen.
-                            j.SetFlags(ActivityFlags.ClearTop);
+                            intent.SetFlags(ActivityFlags.ClearTop);
                             // The dashboard reads DisplayMSG to show the outcome.
-                            j.PutExtra("DisplayMSG", "ATP Details Saved Successfully!!!");
-                            StartActivity(j);
+                            intent.PutExtra("DisplayMSG", "ATP Details Saved Successfully!!!");
+                            StartActivity(intent);
                             Finish();
                         }
                         else //Unspecified Error
@@ -789,10 +789,10 @@ namespace QuateNo
                         if (obj_DbHelper.Save_TBL_ATO(obj_ATPDTO)==true)
                         {
                             RunOnUiThread(() => progress.Hide());
-                            Intent j = new Intent(this, typeof(DashboardActivity));
-                            j.SetFlags(ActivityFlags.ClearTop);
-                            j.PutExtra("DisplayMSG", "ATP Details Saved Successfully Offline!!!");
-                            StartActivity(j);
+                            Intent intent = new Intent(this, typeof(DashboardActivity));
+                            intent.SetFlags(ActivityFlags.ClearTop);
+                            intent.PutExtra("DisplayMSG", "ATP Details Saved Successfully Offline!!!");
+                            StartActivity(intent);
                             Finish();
                             
                         }
