@@ -217,13 +217,13 @@ namespace QuateNo
                 // setting, so the phone can be online and still save locally.
                 if (DetectNetwork())
                 {
-                    bool isDataDownloaded = true;
+                    bool resultSpecified = true;
                     int retVal = -1;
                     PRINELIA_App_Service.Service WebService = new PRINELIA_App_Service.Service();
-                    String jSonVehicleTestMaster = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Attendence);
+                    String jsonAttendance = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Attendence);
                     try
                     {
-                        WebService.SaveEmployeeAttendance(jSonVehicleTestMaster, out retVal, out isDataDownloaded);
+                        WebService.SaveEmployeeAttendance(jsonAttendance, out retVal, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
@@ -285,8 +285,7 @@ namespace QuateNo
         public bool DetectNetwork()
         {
             // This reports the configured save mode rather than actual network state.
-            bool isOnline = ((GlobalApp)Application).dataSaveModeOnServer;
-            return isOnline;
+            return ((GlobalApp)Application).dataSaveModeOnServer;
         }
         #region location
         public void OnLocationChanged(Android.Locations.Location location)
