@@ -221,7 +221,7 @@ namespace QuateNo
                 {
                     // Opens the system location settings; the request code 0 is not read anywhere
                     // in this class.
-                    Intent theIntent = new Intent("android.settings.LOCATION_SOURCE_SETTINGS");
+                    Intent theIntent = new Intent(Settings.ActionLocationSourceSettings);
                     StartActivityForResult(theIntent, 0);
                 });
                 alert.SetButton2("Cancel", (s, ev) =>

@@ -54,7 +54,7 @@ namespace QuateNo
         private void get_Location()
         {
             // Get the location services
-            locMgr = GetSystemService("location") as Android.Locations.LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as Android.Locations.LocationManager;
             // The dialog only opens the location settings screen. The code below runs straight
             // away without waiting for the user.
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
@@ -81,7 +81,7 @@ namespace QuateNo
             }
             TelephonyManager telePhonyManager = (TelephonyManager)GetSystemService(Context.TelephonyService);
 
-            locMgr = GetSystemService("location") as Android.Locations.LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as Android.Locations.LocationManager;
             // After the GPS prompt, GPS is used if it is enabled, otherwise the network provider.
             // The dialog does not block, so this check runs before the user has acted on it.
             if (locMgr.AllProviders.Contains(LocationManager.GpsProvider) && locMgr.IsProviderEnabled(LocationManager.GpsProvider))
