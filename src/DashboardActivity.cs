@@ -111,21 +111,21 @@ namespace QuateNo
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
                 AlertDialog.Builder alert = new AlertDialog.Builder(this);
-                AlertDialog alert1 = alert.Create();
-                alert1.SetTitle("Internet");
-                alert1.SetMessage("Please Switch On Your GPS!!");
-                alert1.SetButton("OK", delegate
+                AlertDialog dialog = alert.Create();
+                dialog.SetTitle("Internet");
+                dialog.SetMessage("Please Switch On Your GPS!!");
+                dialog.SetButton("OK", delegate
                 {
                     Intent intent = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
                     // Opens the system location settings; the result is not read, but OnResume
                     // runs again on return and re-requests updates.
                     StartActivityForResult(intent, 0);
                 });
-                alert1.SetButton2("Cancel", delegate
+                dialog.SetButton2("Cancel", delegate
                 {
                     Toast.MakeText(this, "Please Switch On Your GPS!!", ToastLength.Short).Show();
                 });
-                alert1.Show();
+                dialog.Show();
             }
             var tm = (TelephonyManager)GetSystemService(Context.TelephonyService);
             // Obtain the location manager
@@ -223,14 +223,14 @@ namespace QuateNo
                         // is no data.
                         if (obj_ATPDTO.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             bool status;
                             int StatuCode = -1;
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_ATPDTO);
                             // The whole list is sent in one call; StatuCode starts at -1 so that
                             // value means the call reported failure.
-                            objLogin.SaveATP(strObject, out StatuCode, out status);
+                            service.SaveATP(strObject, out StatuCode, out status);
                             if (StatuCode == -1)
                             {
                                 this.RunOnUiThread(() => {
@@ -290,7 +290,7 @@ namespace QuateNo
                         ICursor csFarmer = dbVals.get_Tbl_Farmer(null, false);
                         List<CreateFormerDTO> lst_CreateFormerDTO = BitmapHelpers.geFarmerList(tm, csFarmer);
                         csFarmer.Close();
-                        PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                        PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                         bool status;
                         int StatuCode = -1;
                         string strObject = "";
@@ -307,7 +307,7 @@ namespace QuateNo
                                 CreateFormerDTO objUploadedFormer = BitmapHelpers.Assing_File_Bytes_Upload_To_FTP(lst_CreateFormerDTO[i], true);
                                 strObject = JsonConvert.SerializeObject(objUploadedFormer);
                                 if (objUploadedFormer == null) StatuCode = -1;
-                                else objLogin.SaveFormerDetail(strObject, out StatuCode, out status);
+                                else service.SaveFormerDetail(strObject, out StatuCode, out status);
                                 if (StatuCode == -1)
                                 {
                                     this.RunOnUiThread(() =>
@@ -363,12 +363,12 @@ namespace QuateNo
                         csCustomer.Close();
                         if (obj_AgroCustomerDTO.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             bool status;
                             int StatuCode = -1;
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_AgroCustomerDTO);
-                            objLogin.SaveAgroCustomer(strObject, out StatuCode, out status);
+                            service.SaveAgroCustomer(strObject, out StatuCode, out status);
                             if (StatuCode == -1)
                             {
                                 this.RunOnUiThread(() => {
@@ -433,12 +433,12 @@ namespace QuateNo
                         csMeeting.Close();
                         if (obj_MeetingsDTO.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             bool status;
                             int StatuCode = -1;
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_MeetingsDTO);
-                            objLogin.SaveMeetings(strObject, out StatuCode, out status);
+                            service.SaveMeetings(strObject, out StatuCode, out status);
                             if (StatuCode == -1)
                             {
                                 this.RunOnUiThread(() => {
@@ -501,12 +501,12 @@ namespace QuateNo
                         csOfficeWork.Close();
                         if (obj_OfficeWorkDTO.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             bool status;
                             int StatuCode = -1;
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_OfficeWorkDTO);
-                            objLogin.SaveOfficeWork(strObject, out StatuCode, out status);
+                            service.SaveOfficeWork(strObject, out StatuCode, out status);
                             if (StatuCode == -1)
                             {
                                 this.RunOnUiThread(() => {
@@ -569,12 +569,12 @@ namespace QuateNo
                         csEMployee_Attandance.Close();
                         if (obj_EmployeeAttendanceDTO.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             bool status;
                             int StatuCode = -1;
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_EmployeeAttendanceDTO);
-                            objLogin.SaveEmployeeAttendance(strObject, out StatuCode, out status);
+                            service.SaveEmployeeAttendance(strObject, out StatuCode, out status);
                             if (StatuCode == -1)
                             {
                                 this.RunOnUiThread(() => {
@@ -637,12 +637,12 @@ namespace QuateNo
                         cs_Tbl_Farmer_Demo_Follow_Up.Close();
                         if (obj_FollowUpDTO.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             bool status;
                             int StatuCode = -1;
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_FollowUpDTO);
-                            objLogin.InsertFarmerDemoFollowUp(strObject, out StatuCode, out status);
+                            service.InsertFarmerDemoFollowUp(strObject, out StatuCode, out status);
                             if (StatuCode == -1)
                             {
                                 this.RunOnUiThread(() => {
@@ -706,11 +706,11 @@ namespace QuateNo
                         csApp_Login_History.Close();
                         if (obj_AppLoginHistory.Count > 0)
                         {
-                            PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                            PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
                             String ret = "";
                             string strObject = "";
                             strObject = JsonConvert.SerializeObject(obj_AppLoginHistory);
-                            ret = objLogin.App_Login_History(strObject);
+                            ret = service.App_Login_History(strObject);
                             // This service returns its status as a string; Convert.ToInt32 throws
                             // on non-numeric text, which lands in the catch below.
                             if (Convert.ToInt32(ret) > 0)
@@ -798,18 +798,18 @@ namespace QuateNo
                     DbHelper dbvals = new DbHelper(this);
 
                     int StatuCode = 0;
-                    bool status1;
+                    bool status;
 
                     // db_Bkup returns the path of the backup file, which is read whole into memory
                     // before upload; a failure here or in the call leaves StatuCode at 0.
                     try
                     {
-                        string AB = dbvals.db_Bkup();
+                        string backupPath = dbvals.db_Bkup();
 
-                        byte[] mg = System.IO.File.ReadAllBytes(AB);
-                        PRINELIA_App_Service.Service objLogin = new PRINELIA_App_Service.Service();
+                        byte[] backupBytes = System.IO.File.ReadAllBytes(backupPath);
+                        PRINELIA_App_Service.Service service = new PRINELIA_App_Service.Service();
 
-                        objLogin.save_db_Bkup(mg, tm.DeviceId, out StatuCode, out status1);
+                        service.save_db_Bkup(backupBytes, tm.DeviceId, out StatuCode, out status);
                     }
                     catch (Exception)
                     {
@@ -858,10 +858,10 @@ namespace QuateNo
         private void BtnLogout_Click(object sender, EventArgs e)
         {
             Android.App.AlertDialog.Builder alert = new Android.App.AlertDialog.Builder(this);
-            Android.App.AlertDialog alert1 = alert.Create();
-            alert1.SetTitle("Exit.....!");
-            alert1.SetMessage("You Sure To Logout From Agro Account.!");
-            alert1.SetButton("Yes", delegate
+            Android.App.AlertDialog dialog = alert.Create();
+            dialog.SetTitle("Exit.....!");
+            dialog.SetMessage("You Sure To Logout From Agro Account.!");
+            dialog.SetButton("Yes", delegate
             {
 
                 ProgressDialog progressDialog = ProgressDialog.Show(this, "Please wait...", "Logging Out...", true);
@@ -890,11 +890,11 @@ namespace QuateNo
                 })).Start();
 
             });
-            alert1.SetButton2("No", delegate
+            dialog.SetButton2("No", delegate
             {
 
             });
-            alert1.Show();
+            dialog.Show();
         }
         /// <summary>
         /// Handler for the asynchronous logout service result; it ends the process the same way as
@@ -922,8 +922,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(ATP1));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(ATP1));
+            StartActivity(intent);
         }
 
         private void btnFarmer_Click(object sender, EventArgs e)
@@ -931,8 +931,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(Farmer));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(Farmer));
+            StartActivity(intent);
         }
 
         private void btnAgro_Click(object sender, EventArgs e)
@@ -940,8 +940,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(Customer));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(Customer));
+            StartActivity(intent);
         }
 
         private void btnFollowUp_Click(object sender, EventArgs e)
@@ -949,8 +949,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(FollowUp));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(FollowUp));
+            StartActivity(intent);
         }
 
         private void btnMeeting_Cick(object sender, EventArgs e)
@@ -958,8 +958,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(Meeting));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(Meeting));
+            StartActivity(intent);
         }
 
         private void btnOfficeWork_Click(object sender, EventArgs e)
@@ -967,8 +967,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(OfficeMeeting));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(OfficeMeeting));
+            StartActivity(intent);
         }
 
         private void btnAttendence_Click(object sender, EventArgs e)
@@ -976,8 +976,8 @@ namespace QuateNo
             _player?.Release();
             _player = MediaPlayer.Create(this, Resource.Raw.button_click);
             _player.Start();
-            Intent ATP = new Intent(this, typeof(Attendence));
-            StartActivity(ATP);
+            Intent intent = new Intent(this, typeof(Attendence));
+            StartActivity(intent);
         }
 
         /// <summary>
