@@ -54,7 +54,7 @@ namespace QuateNo
         private void get_Location()
         {
             // Get the location services
-            locMgr = GetSystemService("location") as Android.Locations.LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as Android.Locations.LocationManager;
             // The dialog only opens the location settings screen. The code below runs straight
             // away without waiting for the user.
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
@@ -81,7 +81,7 @@ namespace QuateNo
             }
             TelephonyManager telePhonyManager = (TelephonyManager)GetSystemService(Context.TelephonyService);
 
-            locMgr = GetSystemService("location") as Android.Locations.LocationManager;
+            locMgr = GetSystemService(Context.LocationService) as Android.Locations.LocationManager;
             // After the GPS prompt, GPS is used if it is enabled, otherwise the network provider.
             // The dialog does not block, so this check runs before the user has acted on it.
             if (locMgr.AllProviders.Contains(LocationManager.GpsProvider) && locMgr.IsProviderEnabled(LocationManager.GpsProvider))
@@ -217,13 +217,13 @@ namespace QuateNo
                 // setting, so the phone can be online and still save locally.
                 if (DetectNetwork())
                 {
-                    bool isDataDownloaded = true;
+                    bool resultSpecified = true;
                     int retVal = -1;
                     PRINELIA_App_Service.Service WebService = new PRINELIA_App_Service.Service();
-                    String jSonVehicleTestMaster = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Attendence);
+                    String jsonAttendance = Newtonsoft.Json.JsonConvert.SerializeObject(obj_Attendence);
                     try
                     {
-                        WebService.SaveEmployeeAttendance(jSonVehicleTestMaster, out retVal, out isDataDownloaded);
+                        WebService.SaveEmployeeAttendance(jsonAttendance, out retVal, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
@@ -285,8 +285,7 @@ namespace QuateNo
         public bool DetectNetwork()
         {
             // This reports the configured save mode rather than actual network state.
-            bool isOnline = ((GlobalApp)Application).dataSaveModeOnServer;
-            return isOnline;
+            return ((GlobalApp)Application).dataSaveModeOnServer;
         }
         #region location
         public void OnLocationChanged(Android.Locations.Location location)
