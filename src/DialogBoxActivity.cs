@@ -31,8 +31,8 @@ namespace QuateNo
 			Dialog.Window.RequestFeature(WindowFeatures.NoTitle);
 
 
-			btnSubmit = (ImageView)this._view.FindViewById<ImageView>(Resource.Id.btnSubmitDialog);
-			txt_Mobile = (EditText)this._view.FindViewById<EditText>(Resource.Id.txt_Mobile);
+			btnSubmit = this._view.FindViewById<ImageView>(Resource.Id.btnSubmitDialog);
+			txt_Mobile = this._view.FindViewById<EditText>(Resource.Id.txt_Mobile);
 			btnSubmit.Click += BtnSumbit_Click;
 			return _view;
 		}
