@@ -332,9 +332,9 @@ namespace QuateNo
         {
 
             tbl_AppLoginHistory _appLoginHistory = new tbl_AppLoginHistory();
-            TelephonyManager telephonyManager1;
+            TelephonyManager telephonyManager;
 
-            telephonyManager1 = (TelephonyManager)GetSystemService(Context.TelephonyService);
+            telephonyManager = (TelephonyManager)GetSystemService(Context.TelephonyService);
 
             _appLoginHistory.codeName = LogCollector.GetcodeName();
             _appLoginHistory.codeNum = LogCollector.GetsdkNum();
@@ -342,18 +342,18 @@ namespace QuateNo
             _appLoginHistory.AppLoginHistory_AppVersion = LogCollector.GetVersionNumber(this);
             _appLoginHistory.KernelVersion = LogCollector.GetKernelVersion();
             _appLoginHistory.AppLoginHistory_UserId = UserId;
-            _appLoginHistory.DeviceID = telephonyManager1.DeviceId;
-            _appLoginHistory.DeviceSoftwareVersion = telephonyManager1.DeviceSoftwareVersion;
+            _appLoginHistory.DeviceID = telephonyManager.DeviceId;
+            _appLoginHistory.DeviceSoftwareVersion = telephonyManager.DeviceSoftwareVersion;
             _appLoginHistory.Is_Active = 1;
-            _appLoginHistory.Line1Number = telephonyManager1.Line1Number;
-            _appLoginHistory.NetworkCountryIso = telephonyManager1.NetworkCountryIso;
-            _appLoginHistory.NetworkOperator = telephonyManager1.NetworkOperator;
-            _appLoginHistory.NetworkOperatorName = telephonyManager1.NetworkOperatorName;
-            _appLoginHistory.SimCountryIso = telephonyManager1.SimCountryIso;
-            _appLoginHistory.SimOperator = telephonyManager1.SimOperator;
-            _appLoginHistory.SimOperatorName = telephonyManager1.SimOperatorName;
-            _appLoginHistory.SimSerialNumber = telephonyManager1.SimSerialNumber;
-            _appLoginHistory.SubscriberId = telephonyManager1.SubscriberId;
+            _appLoginHistory.Line1Number = telephonyManager.Line1Number;
+            _appLoginHistory.NetworkCountryIso = telephonyManager.NetworkCountryIso;
+            _appLoginHistory.NetworkOperator = telephonyManager.NetworkOperator;
+            _appLoginHistory.NetworkOperatorName = telephonyManager.NetworkOperatorName;
+            _appLoginHistory.SimCountryIso = telephonyManager.SimCountryIso;
+            _appLoginHistory.SimOperator = telephonyManager.SimOperator;
+            _appLoginHistory.SimOperatorName = telephonyManager.SimOperatorName;
+            _appLoginHistory.SimSerialNumber = telephonyManager.SimSerialNumber;
+            _appLoginHistory.SubscriberId = telephonyManager.SubscriberId;
 
             _appLoginHistory.Latitude = Lattitude;
             _appLoginHistory.Longitude = Longitude;
@@ -383,10 +383,10 @@ namespace QuateNo
             return (activeConnection != null) && (activeConnection.IsConnected);
         }
 
-        int __task = -1;
+        int pendingTask = -1;
         private async Task GetPermissionAsync(int _task)
         {
-            __task = _task;
+            pendingTask = _task;
             if (CheckSelfPermission(Manifest.Permission.ReadPhoneState) == Permission.Granted)
             {
                 if (_task == (int)profilePermissions.READ_PHONE_STATE)
@@ -436,7 +436,7 @@ namespace QuateNo
                         if (grantResults.Length > 0 && grantResults[0] == Permission.Granted)
                         {
                             Toast.MakeText(this, "Required Permission is Available", ToastLength.Long).Show();
-                            if (__task == (int)profilePermissions.READ_PHONE_STATE)
+                            if (pendingTask == (int)profilePermissions.READ_PHONE_STATE)
                             {
                                 await btnLoginTask();
 
