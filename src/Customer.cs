@@ -1006,17 +1006,17 @@ namespace QuateNo
                 // mode is on, no local fallback is attempted if the call fails.
                 if (DetectNetwork())
                 {
-                    bool Is_DataSaveModeOnServer = true;
+                    bool resultSpecified = true;
                     // -1 is kept when the service does not assign a result. A positive result
                     // means the record was stored. 0 or other negatives fall through to the
                     // generic error.
                     Int32 result = -1;
                     QuateNo.PRINELIA_App_Service.Service objService = new QuateNo.PRINELIA_App_Service.Service();
                     var Data = Newtonsoft.Json.JsonConvert.SerializeObject(obj_AgroCustomerDTO);
-                    // Is_DataSaveModeOnServer is returned by the service but is not read after
+                    // resultSpecified is returned by the service but is not read after
                     // this call.
                     // A failed call (no network, service down) counts as -1 too.
-                    try { objService.SaveAgroCustomer(Data, out result, out Is_DataSaveModeOnServer); }
+                    try { objService.SaveAgroCustomer(Data, out result, out resultSpecified); }
                     catch (WebException) { result = -1; }
                     if (result == -1)
                     {

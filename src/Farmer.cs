@@ -1418,7 +1418,7 @@ namespace QuateNo
                 // a live connectivity check.
                 if (DetectNetwork())
                 {
-                    bool active = true;
+                    bool resultSpecified = true;
                     // Starts at -1 so that a count the service leaves unchanged counts as a
                     // communication failure. A value above 0 means it was saved, and 0 or less is
                     // reported as an unspecified error.
@@ -1427,7 +1427,7 @@ namespace QuateNo
                     string obj_CreateFormervalues = JsonConvert.SerializeObject(obj_CreateFormerDTO);
                     QuateNo.PRINELIA_App_Service.Service obj_Service = new QuateNo.PRINELIA_App_Service.Service();
                     // A failed call (no network, service down) counts as -1 too.
-                    try { obj_Service.SaveFormerDetail(obj_CreateFormervalues, out excuteCount, out active); }
+                    try { obj_Service.SaveFormerDetail(obj_CreateFormervalues, out excuteCount, out resultSpecified); }
                     catch (WebException) { excuteCount = -1; }
 
                     if (excuteCount == -1)
