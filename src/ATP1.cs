@@ -231,7 +231,7 @@ namespace QuateNo
                 alert.Show();
             }
             // Getting Current Location For Getting Latitude & Longitude
-            var _Data_Connection = (TelephonyManager)this.GetSystemService(Context.TelephonyService);
+            var telephonyManager = (TelephonyManager)this.GetSystemService(Context.TelephonyService);
 
             // The manager is fetched again so the provider checks see the current state.
             locMgr = GetSystemService(Context.LocationService) as LocationManager;

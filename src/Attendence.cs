@@ -243,13 +243,13 @@ namespace QuateNo
                     {
 
                         RunOnUiThread(() => { progress.Dismiss(); });
-                        Intent dt = new Intent(this, typeof(DashboardActivity));
+                        Intent intent = new Intent(this, typeof(DashboardActivity));
                         // ClearTop brings back an existing dashboard instance and drops this
                         // screen and anything above it. Finish also removes this screen if the
                         // dashboard was not already in the stack.
-                        dt.SetFlags(ActivityFlags.ClearTop);
-                        dt.PutExtra("DisplayMSG", "Attendence Marked Successfully!!");
-                        this.StartActivity(dt);
+                        intent.SetFlags(ActivityFlags.ClearTop);
+                        intent.PutExtra("DisplayMSG", "Attendence Marked Successfully!!");
+                        this.StartActivity(intent);
                         Finish();
                     }
                     else
@@ -267,10 +267,10 @@ namespace QuateNo
                     {
 
                         RunOnUiThread(() => { progress.Dismiss(); });
-                        Intent dt = new Intent(this, typeof(DashboardActivity));
-                        dt.SetFlags(ActivityFlags.ClearTop);
-                        dt.PutExtra("DisplayMSG", "Attendence Marked Successfully Offline!!");
-                        this.StartActivity(dt);
+                        Intent intent = new Intent(this, typeof(DashboardActivity));
+                        intent.SetFlags(ActivityFlags.ClearTop);
+                        intent.PutExtra("DisplayMSG", "Attendence Marked Successfully Offline!!");
+                        this.StartActivity(intent);
                         Finish();
                     }
                     else

@@ -192,8 +192,8 @@ namespace QuateNo
                 // registered without waiting for the user to return.
                 dialog.SetButton("OK", (s, ev) =>
                 {
-                    Intent intent1 = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
-                    StartActivityForResult(intent1, 0);
+                    Intent intent = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
+                    StartActivityForResult(intent, 0);
                 });
                 dialog.SetButton2("Cancel", (s, ev) =>
                 {
@@ -1586,25 +1586,25 @@ namespace QuateNo
                 if (DetectNetwork())
                 {
                     bool resultSpecified = true;
-                    int result1 = -1;
+                    int result = -1;
 
                     // The whole DTO is sent to the service as one JSON string.
                     var obj_FollowUpItemsData = JsonConvert.SerializeObject(obj_FollowUp);
 
                     var ws = new PRINELIA_App_Service.Service();
-                    // result1 is read as follows: -1 means the service could not complete, a
+                    // result is read as follows: -1 means the service could not complete, a
                     // positive value means it was saved, and anything else is reported as an
                     // unspecified error.
                     try
                     {
-                        ws.InsertFarmerDemoFollowUp(obj_FollowUpItemsData, out result1, out resultSpecified);
+                        ws.InsertFarmerDemoFollowUp(obj_FollowUpItemsData, out result, out resultSpecified);
                     }
                     catch (System.Net.WebException)
                     {
-                        result1 = -1;
+                        result = -1;
                     }
 
-                    if (result1 == -1)
+                    if (result == -1)
                     {
                         this.RunOnUiThread(() =>
                         {
@@ -1613,7 +1613,7 @@ namespace QuateNo
                         AndroidHUD.AndHUD.Shared.ShowErrorWithStatus(this, "Unable To Communicate With Service...!!!", AndroidHUD.MaskType.Clear, TimeSpan.FromSeconds(4));
                         return;
                     }
-                    else if (result1 > 0)
+                    else if (result > 0)
                     {
                         this.RunOnUiThread(() =>
                         {
@@ -1624,12 +1624,12 @@ namespace QuateNo
                         {
 
                         });
-                        Intent intent1 = new Intent(this, typeof(DashboardActivity));
+                        Intent intent = new Intent(this, typeof(DashboardActivity));
                         // ClearTop returns to the existing dashboard instance instead of stacking
                         // a new one, and the extra carries the success message to show there.
-                        intent1.SetFlags(ActivityFlags.ClearTop);
-                        intent1.PutExtra("DisplayMSG", "Follow Up Details Saved Successfully!!");
-                        StartActivity(intent1);
+                        intent.SetFlags(ActivityFlags.ClearTop);
+                        intent.PutExtra("DisplayMSG", "Follow Up Details Saved Successfully!!");
+                        StartActivity(intent);
                         // Finishing removes this form, so going back does not reopen a form that
                         // has already been submitted.
                         Finish();
@@ -1658,10 +1658,10 @@ namespace QuateNo
                             progressDialog.Dismiss();
                         });
 
-                        Intent intent1 = new Intent(this, typeof(DashboardActivity));
-                        intent1.SetFlags(ActivityFlags.ClearTop);
-                        intent1.PutExtra("DisplayMSG", "Demo Follow Up Details Saved Successfully Offline!!!!");
-                        StartActivity(intent1);
+                        Intent intent = new Intent(this, typeof(DashboardActivity));
+                        intent.SetFlags(ActivityFlags.ClearTop);
+                        intent.PutExtra("DisplayMSG", "Demo Follow Up Details Saved Successfully Offline!!!!");
+                        StartActivity(intent);
                         Finish();
                     }
                     else

@@ -89,21 +89,21 @@ namespace QuateNo
             // so provider selection below runs at once with the current settings.
             if (!locMgr.AllProviders.Contains(LocationManager.GpsProvider) || !locMgr.IsProviderEnabled(LocationManager.GpsProvider))
             {
-                AlertDialog.Builder builder2 = new AlertDialog.Builder(this);
-                AlertDialog alert2 = builder2.Create();
-                alert2.SetTitle("Internet");
-                alert2.SetMessage("Please Switch On Your GPS!!");
-                alert2.SetButton("OK", (s, ev) =>
+                AlertDialog.Builder builder = new AlertDialog.Builder(this);
+                AlertDialog alert = builder.Create();
+                alert.SetTitle("Internet");
+                alert.SetMessage("Please Switch On Your GPS!!");
+                alert.SetButton("OK", (s, ev) =>
                 {
 
                     Intent i = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
                     StartActivityForResult(i, 0);
                 });
-                alert2.SetButton2("Cancel", (s, ev) =>
+                alert.SetButton2("Cancel", (s, ev) =>
                 {
                     Toast.MakeText(this, "Please Switch On Your GPS!!", ToastLength.Short).Show();
                 });
-                alert2.Show();
+                alert.Show();
             }
 
             // GPS is preferred at 2 s / 1 m; the network provider is the fallback at 4 s / 1 m.
@@ -282,14 +282,14 @@ namespace QuateNo
                     else if (ret_val > 0)
                     {
                         RunOnUiThread(() => { progressDialog.Dismiss(); });
-                        Intent dt = new Intent(this, typeof(DashboardActivity));
+                        Intent intent = new Intent(this, typeof(DashboardActivity));
                         // ClearTop returns to the dashboard already on the stack, and Finish
                         // removes this screen so Back does not reopen the saved form.
-                        dt.SetFlags(ActivityFlags.ClearTop);
+                        intent.SetFlags(ActivityFlags.ClearTop);
                         // The dashboard reads DisplayMSG to show the outcome after this activity
                         // has closed.
-                        dt.PutExtra("DisplayMSG", "Office Work Saved Successfully!!");
-                        this.StartActivity(dt);
+                        intent.PutExtra("DisplayMSG", "Office Work Saved Successfully!!");
+                        this.StartActivity(intent);
                         this.Finish();
                     }
                     else
@@ -305,10 +305,10 @@ namespace QuateNo
                     {
 
                         RunOnUiThread(() => { progressDialog.Dismiss(); });
-                        Intent dt = new Intent(this, typeof(DashboardActivity));
-                        dt.SetFlags(ActivityFlags.ClearTop);
-                        dt.PutExtra("DisplayMSG", "Office Work Details Saved Successfully Offline!!!!");
-                        this.StartActivity(dt);
+                        Intent intent = new Intent(this, typeof(DashboardActivity));
+                        intent.SetFlags(ActivityFlags.ClearTop);
+                        intent.PutExtra("DisplayMSG", "Office Work Details Saved Successfully Offline!!!!");
+                        this.StartActivity(intent);
                         this.Finish();
                     }
                     else
