@@ -75,8 +75,8 @@ namespace QuateNo
             }
             btnLogin = FindViewById<Button>(Resource.Id.btnLogin);
             btnSync = FindViewById<Button>(Resource.Id.btnSync);
-			              btnLogin.Click += async (e, i) => await BtnLogin_Click(btnLogin, new EventArgs());
-            btnSync.Click += async (e, i) => await BtnSync_Click(btnSync, new EventArgs());
+			              btnLogin.Click += async (sender, e) => await BtnLogin_Click(btnLogin, new EventArgs());
+            btnSync.Click += async (sender, e) => await BtnSync_Click(btnSync, new EventArgs());
             get_Location();
         }
         void get_Location()
@@ -177,7 +177,7 @@ namespace QuateNo
 
         private async Task BtnLogin_Click(object sender, EventArgs e)
         {
-            if ((int)Build.VERSION.SdkInt < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 await btnLoginTask();
             }
@@ -190,7 +190,7 @@ namespace QuateNo
         private async Task BtnSync_Click(object sender, EventArgs e)
         {
 
-            if ((int)Build.VERSION.SdkInt < 23)
+            if (Build.VERSION.SdkInt < BuildVersionCodes.M)
             {
                 await btnSyncTask();
             }

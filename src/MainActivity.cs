@@ -33,20 +33,20 @@ namespace QuateNo
                             locMgr.IsProviderEnabled(LocationManager.GpsProvider))))
                     {
                     AlertDialog.Builder alert = new AlertDialog.Builder(this);
-                    AlertDialog alert1 = alert.Create();
-                             alert1.SetTitle("Internet");
-                                alert1.SetMessage("Please Switch On Your GPS!!");
-                                alert1.SetButton("OK", (s, ev) =>
+                    AlertDialog dialog = alert.Create();
+                             dialog.SetTitle("Internet");
+                                dialog.SetMessage("Please Switch On Your GPS!!");
+                                dialog.SetButton("OK", (s, ev) =>
                                 {
                                     Intent callGPSSettingIntent = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
                                
                                    StartActivityForResult(callGPSSettingIntent, 0);
                                 });
-                                alert1.SetButton2("Cancel", (s, ev) =>
+                                dialog.SetButton2("Cancel", (s, ev) =>
                                 {
                                     Toast.MakeText(this, "Please Switch On Your GPS!!", ToastLength.Short).Show();
                                 });
-                                alert1.Show();
+                                dialog.Show();
                     }
 
                 await Task.Delay(4000);
@@ -58,7 +58,7 @@ namespace QuateNo
              
 
 
-                if ((int)global::Android.OS.Build.VERSION.SdkInt >= 23)
+                if (global::Android.OS.Build.VERSION.SdkInt >= global::Android.OS.BuildVersionCodes.M)
                 {
                 var readPhoneState = this.CheckSelfPermission(Android.Manifest.Permission.ReadPhoneState);
 
